@@ -1,0 +1,18 @@
+using UnityEngine;
+using System.Collections;
+
+public class GreatZeuslightingmaker : MonoBehaviour {
+	
+	public Lightning Lightningpref;
+	
+	// Use this for initialization
+	IEnumerator Start () {
+		// Never ends: spawns two prefab copies every frame while this object lives.
+		while(true)
+		{
+			Instantiate(Lightningpref,transform.position,Quaternion.identity);
+			Instantiate(Lightningpref,transform.position,Quaternion.identity);
+			yield return null;
+		}
+	}
+}

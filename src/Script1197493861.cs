@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no members; any behaviour comes from BaseAnimation.
+/// </summary>
+public class Script1197493861 : BaseAnimation
+{
+
+}

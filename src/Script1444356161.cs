@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Script1444356161 : BaseAnimation {}

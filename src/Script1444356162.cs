@@ -1,0 +1,5 @@
+using UnityEngine;
+
+
+public class Script1444356162 : BaseAnimation {
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no members; any behaviour comes from BaseAnimation.
+/// </summary>
+public class Script1446896968 : BaseAnimation
+{
+}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Script1534085752 : BaseAnimation {}

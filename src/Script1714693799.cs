@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Script1714693799 : BaseAnimation {}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to BaseAnimation; its animations follow the global time speed.
+/// </summary>
+public class Script197118286 : BaseAnimation {
+
+}

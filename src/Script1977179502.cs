@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Script1977179502 : BaseAnimation {}

@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public class Script2000877774 : BaseAnimation {}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+
+public class Script2081756456 : BaseAnimation {
+}

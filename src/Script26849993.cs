@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script26849993 : BaseAnimation
+{
+
+}

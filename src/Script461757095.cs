@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to BaseAnimation; all behaviour comes from the base class.
+/// </summary>
+public class Script461757095 : BaseAnimation
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script522290549 : BaseAnimation
+{
+
+}

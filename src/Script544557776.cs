@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script544557776 : BaseAnimation
+{
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script627725541 : BaseAnimation
+{
+
+}

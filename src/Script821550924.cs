@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script821550924 : BaseAnimation
+{
+
+}

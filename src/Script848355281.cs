@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script848355281 : BaseAnimation
+{
+
+}

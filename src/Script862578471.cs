@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script862578471 : BaseAnimation
+{
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to BaseAnimation; all behaviour comes from the base.
+/// </summary>
+public class Script868835896 : BaseAnimation {
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script912428891 : BaseAnimation
+{
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script968754524 : BaseAnimation
+{
+
+}

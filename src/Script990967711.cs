@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Script990967711 : BaseAnimation
+{
+
+}

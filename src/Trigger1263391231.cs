@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Trigger hook whose enter and exit do nothing here.
+/// </summary>
+public class Trigger1263391231 : BaseTrigger {
+
+	void OnTriggerEnter(Collider other) {
+
+	}
+	
+	void OnTriggerExit(Collider other) {
+
+	}
+}

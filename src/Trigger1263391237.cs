@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Trigger hook whose enter and exit do nothing here.
+/// </summary>
+public class Trigger1263391237 : BaseTrigger {
+	void OnTriggerEnter(Collider other) {
+
+	}
+	
+	void OnTriggerExit(Collider other) {
+
+	}
+}

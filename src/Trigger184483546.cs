@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Both trigger handlers here are empty and run no code.
+/// </summary>
+public class Trigger184483546 : BaseTrigger {
+
+	void OnTriggerEnter(Collider other){
+	}
+
+	void OnTriggerExit(Collider other){
+
+	}
+    
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Both trigger handlers here are empty and run no code.
+/// </summary>
+public class Trigger510200059 : BaseTrigger {
+	
+
+
+	void OnTriggerEnter(Collider other){
+		
+	}
+
+	void OnTriggerExit(Collider other){
+		
+	}
+
+
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Trigger777642833 : MonoBehaviour
+{
+    private void OnTriggerEnter(Collider other)
+    {
+        // Crouch is forced with a toast on entry and released on exit.
+        _.crouchEnterWithToast();
+    }
+
+    private void OnTriggerExit(Collider other)
+    {
+        _.crouchExitWithToast();
+    }
+}

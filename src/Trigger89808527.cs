@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Any entry starts the drop; Map10 clears the flag after 5 s.
+/// </summary>
+public class Trigger89808527 : MonoBehaviour {
+
+	void OnTriggerEnter(Collider other){
+
+		Map10.dropPlayer = true;
+	}
+
+}
