@@ -325,7 +325,7 @@ public class GameUtils
 		return originalSounds;
 	}
 
-	public static List<AudioSource> getCurrentlyPlayingSoundsEx(SOUND[] soundsToExclude)
+	public static List<AudioSource> getCurrentlyPlayingSoundsEx(params SOUND[] soundsToExclude)
 	{
 		originalSounds.Clear();
 		
@@ -570,12 +570,12 @@ public class GameUtils
 		return screenFader(Map.get(screen).GetComponent<UnityEngine.UI.Image>(), time, startAlpha, targetAlpha);
 	}
 
-	public static void displayBlinkingIcon(GUI icon, float time, bool hideInTheEnd)
+	public static void displayBlinkingIcon(GUI icon, float time, bool hideInTheEnd = true)
 	{
 		Game.displayBlinkingIcon(icon, time, hideInTheEnd);
 	}
 
-	public static void toast(GUI guiTexture, float toastTime, TOUCH_EVENT touchEventType, bool playSound)
+	public static void toast(GUI guiTexture, float toastTime, TOUCH_EVENT touchEventType = TOUCH_EVENT.NONE, bool playSound = true)
 	{
 		if (Game.displayToast && Game.hideToast)
 		{

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class GreatZeuslightingmaker : MonoBehaviour {
 	
-	public Lightning Lightningpref;
+	public LightningFX Lightningpref;
 	
 	// Use this for initialization
 	IEnumerator Start () {

@@ -121,7 +121,7 @@ public class LightningFX : MonoBehaviour {
 					FrameRate++;
 				}
 			}
-		} else if (timeWasChanged && Game.timeState == Game.TIME.ON) {
+		} else if (timeWasChanged && Game.timeState == Game.TIME.RUNNING) {
 			timeWasChanged = false;
 			FrameRate = originalFrameRate;
 		}

@@ -93,7 +93,7 @@ public class PlatformScriptMap10 : BaseAnimation {
 
 			}
 
-		} else if (timeChangeStartedValue && Game.timeState == Game.TIME.MOVING) {
+		} else if (timeChangeStartedValue && Game.timeState == Game.TIME.RUNNING) {
 				
 			// Once time moves again, all clips return to the target speed, one time only.
 			timeChangeStartedValue = false;

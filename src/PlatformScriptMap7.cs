@@ -108,7 +108,7 @@ public class PlatformScriptMap7 : MonoBehaviour {
 							changeState(PLATFORM_STATE.MOVING_BACKWARD);
 						} else if (prevState == PLATFORM_STATE.MOVING_BACKWARD) {
 							changeState(PLATFORM_STATE.MOVING_FORWARD);
-						} else if (prevState == PLATFORM_STATE.NONE) {
+						} else if (prevState == PLATFORM_STATE.IDLE) {
 							changeState(PLATFORM_STATE.MOVING_FORWARD);
 						}		
 					}

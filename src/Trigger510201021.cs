@@ -25,10 +25,10 @@ public class Trigger510201021 : BaseTrigger {
 	public override void update() {
 		
 		base.update();
-		// fadeSound is expected to return true once the fade is complete; after that, fadedIn
-		// stops further fade calls for good.
+		// fadeSoundEx returns true once the volume reaches 1; after that, fadedIn stops further
+		// fade calls for good.
 		if( !fadedIn && entered)
-			fadedIn	= @_.fadeSound(@_.snd(SOUND.MAP11_AMBIENT), FADING.IN, 3.0f);
+			fadedIn	= @_.fadeSoundEx(@_.snd(SOUND.MAP11_AMBIENT), FADING.IN, 3.0f);
 	}
 	
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using static GameUtils;
 
 /// <summary>
 /// Final-scene sequence run as a one-way chain of flags, each stage starting only after the
