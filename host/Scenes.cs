@@ -10,7 +10,7 @@ using UnityStandardAssets.CrossPlatformInput;
 /// The scenes that the scripts load, built from Config's own names: the objects that the scripts look
 /// up, with the components that they get from them, and the public fields wired as the scenes did.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	/// <summary>The controller of each map scene: scene 6 holds Map7's entries, scene 7 Map8's, and so on.</summary>
 	public static readonly Type[] controllers =
@@ -179,7 +179,36 @@ public static class Scenes
 				triggers.Add(go);
 			}
 		wire(controller, triggers, entities);
+		switch (id)
+		{
+			case 1: scene1(entities); break;
+			case 2: scene2(entities); break;
+			case 3: scene3(entities); break;
+			case 4: scene4(entities); break;
+			case 5: scene5(entities); break;
+			case 6: scene6(entities); break;
+			case 7: scene7(entities); break;
+			case 8: scene8(entities); break;
+			case 9: scene9(entities); break;
+			case 10: scene10(entities); break;
+			case 11: scene11(entities); break;
+			case 12: scene12(entities); break;
+		}
 	}
+
+	// What a map scene holds beyond Config's names (its own objects, clip lengths, fields), one a scene.
+	static partial void scene1(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene2(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene3(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene4(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene5(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene6(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene7(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene8(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene9(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene10(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene11(Dictionary<ENTITY, GameObject> entities);
+	static partial void scene12(Dictionary<ENTITY, GameObject> entities);
 
 	/// <summary>Objects of a GUI path that the configuration names only as a parent ("slider/Fill Area").</summary>
 	private static GameObject path(string name)
