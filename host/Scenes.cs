@@ -146,8 +146,7 @@ public static partial class Scenes
 
 		foreach (var pair in Config.getGuiConfig())
 		{
-			int slash = pair.Value.LastIndexOf('/');
-			var go = slash < 0 ? new GameObject(pair.Value) : child(GameObject.Find(pair.Value.Substring(0, slash)) ?? path(pair.Value.Substring(0, slash)), pair.Value.Substring(slash + 1), Vector3.zero);
+			var go = path(pair.Value);
 			if (pair.Key == GUI.SLIDER) go.AddComponent<Slider>();
 			else go.AddComponent<Image>();
 		}
@@ -210,7 +209,7 @@ public static partial class Scenes
 	static partial void scene11(Dictionary<ENTITY, GameObject> entities);
 	static partial void scene12(Dictionary<ENTITY, GameObject> entities);
 
-	/// <summary>Objects of a GUI path that the configuration names only as a parent ("slider/Fill Area").</summary>
+	/// <summary>A new object at a GUI path, under the objects of its parents ("slider/Fill Area/Fill").</summary>
 	private static GameObject path(string name)
 	{
 		int slash = name.LastIndexOf('/');
