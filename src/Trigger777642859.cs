@@ -62,4 +62,9 @@ public class Trigger777642859 : BaseTrigger
 			_.fadeOutSound(music, 0.5f, ref fadeOut);
 		}
 	}
+
+	public override bool queryTransitionState()
+	{
+		return true;
+	}
 }

@@ -67,11 +67,15 @@ public class Trigger777642917 : BaseTrigger {
 		// A negative speed plays the clip in reverse.
 		float animationSpeedModifier = state == MOVING.FWD ? 1f : -1f;
 		GameUtils.applyAnimationSpeed (animationSpeedModifier, ENTITY.PLATFORM);
-		Map.get(SOUND.PLATFORM_STARTING).GetComponent<AudioSource> ().Play ();
-		Map.get(SOUND.PLATFORM_MOVING).GetComponent<AudioSource>().loop = true;
-		Map.get(SOUND.PLATFORM_MOVING).GetComponent<AudioSource>().PlayDelayed(0.3f);
+		Map.get(SOUND.PLATFORM_1_STARTING).GetComponent<AudioSource> ().Play ();
+		Map.get(SOUND.PLATFORM_1_MOVING).GetComponent<AudioSource>().loop = true;
+		Map.get(SOUND.PLATFORM_1_MOVING).GetComponent<AudioSource>().PlayDelayed(0.3f);
 		Map.get(ENTITY.PLATFORM).GetComponent<Animation>().Play(animationName);
 			
 	}
 
+	public override bool queryTransitionState()
+	{
+		return true;
+	}
 }

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>What scenes 1 to 5 hold beyond Config's names: objects that scripts look up, clip lengths, trigger fields.</summary>
+public static partial class Scenes
+{
+	/// <summary>Map1: the colliders its scripts move, the platform that time stops, and its turrets.</summary>
+	static partial void scene1(Dictionary<ENTITY, GameObject> entities)
+	{
+		new GameObject("vent_collider").AddComponent<Collider>();
+		new GameObject("cs_door_collider").AddComponent<Collider>();
+		new GameObject("last_vent").AddComponent<Animation>().gameObject.AddComponent<LastVent>();
+		entities[ENTITY.PLATFORM].AddComponent<BaseAnimation>();
+		turrets(entities);
+	}
+
+	/// <summary>Map2: the platform's legs last long enough for the gates to close past 5 s of the way back.</summary>
+	static partial void scene2(Dictionary<ENTITY, GameObject> entities)
+	{
+		var platform = entities[ENTITY.PLATFORM_MAIN].GetComponent<Animation>();
+		platform.AddClip("forward", 8);
+		platform.AddClip("backward", 8);
+	}
+
+	/// <summary>Map3: a door trigger for each sliding door pair (its Config.doorOpened key), and its turrets.</summary>
+	static partial void scene3(Dictionary<ENTITY, GameObject> entities)
+	{
+		for (int i = 0; i < 5; i++)
+		{
+			var go = new GameObject("door_trigger_" + i);
+			go.AddComponent<Collider>().isTrigger = true;
+			var trigger = go.AddComponent<TriggerDoorStateMap3>();
+			trigger.triggerID = i;
+			trigger.waitTime = 1;
+			trigger.door1 = entities[(ENTITY)System.Enum.Parse(typeof(ENTITY), "SLIDING_DOOR_" + i + "_L")];
+			trigger.door2 = entities[(ENTITY)System.Enum.Parse(typeof(ENTITY), "SLIDING_DOOR_" + i + "_R")];
+		}
+		turrets(entities);
+	}
+
+	/// <summary>Map5: the door that closes once, and its turrets.</summary>
+	static partial void scene5(Dictionary<ENTITY, GameObject> entities)
+	{
+		var go = new GameObject("Trigger510362966");
+		go.AddComponent<Collider>().isTrigger = true;
+		var trigger = go.AddComponent<Trigger510362966>();
+		trigger.door1 = ENTITY.DOOR_L_0;
+		trigger.door2 = ENTITY.DOOR_L_1;
+		turrets(entities);
+	}
+
+	/// <summary>
+	/// The turrets' script, each in a row 8 m ahead of the player, facing it, and the trigger volume
+	/// of its reach (enter its name to walk into it).
+	/// </summary>
+	private static void turrets(Dictionary<ENTITY, GameObject> entities)
+	{
+		int i = 0;
+		foreach (var turret in entities.Where(e => e.Key.ToString().StartsWith("TURRET")).Select(e => e.Value))
+		{
+			turret.transform.position = new Vector3(4 * i++, 1, 8);
+			turret.transform.eulerAngles = new Vector3(0, 180, 0);
+			var reach = turret.AddComponent<Collider>();
+			reach.isTrigger = true;
+			reach.size = new Vector3(6, 4, 6);
+			var script = turret.AddComponent<BaseTurretScript>();
+			script.upperRotationLimit = 360;
+		}
+	}
+}
