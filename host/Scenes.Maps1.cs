@@ -19,8 +19,8 @@ public static partial class Scenes
 	static partial void scene2(Dictionary<ENTITY, GameObject> entities)
 	{
 		var platform = entities[ENTITY.PLATFORM_MAIN].GetComponent<Animation>();
-		platform.AddClip("forward", 8);
-		platform.AddClip("backward", 8);
+		platform.AddClip("forward", 10);
+		platform.AddClip("backward", 10);
 	}
 
 	/// <summary>Map3: a door trigger for each sliding door pair (its Config.doorOpened key), and its turrets.</summary>
@@ -51,7 +51,7 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The turrets' script, each in a row 8 m ahead of the player, facing it, and the trigger volume
+	/// The turrets' script, each 8 m from the player on a circle, facing it, with the trigger volume
 	/// of its reach (enter its name to walk into it).
 	/// </summary>
 	private static void turrets(Dictionary<ENTITY, GameObject> entities)
@@ -59,8 +59,9 @@ public static partial class Scenes
 		int i = 0;
 		foreach (var turret in entities.Where(e => e.Key.ToString().StartsWith("TURRET")).Select(e => e.Value))
 		{
-			turret.transform.position = new Vector3(4 * i++, 1, 8);
-			turret.transform.eulerAngles = new Vector3(0, 180, 0);
+			double angle = System.Math.PI / 3 * i++;
+			turret.transform.position = new Vector3(8 * (float)System.Math.Sin(angle), 1, 8 * (float)System.Math.Cos(angle));
+			turret.transform.LookAt(new Vector3(0, 1, 0));
 			var reach = turret.AddComponent<Collider>();
 			reach.isTrigger = true;
 			reach.size = new Vector3(6, 4, 6);
