@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -7,6 +8,8 @@ using UnityEngine.UI;
 /// <summary>The typed commands: what a player's fingers and feet do.</summary>
 public static class Commands
 {
+	private static readonly HashSet<GameObject> pressed = new HashSet<GameObject>();
+
 	/// <summary>Runs one command line; returns the line that says why it was refused, or null.</summary>
 	public static string Run(string line)
 	{
@@ -61,7 +64,10 @@ public static class Commands
 		var wiring = target == null ? null : target.GetComponent<TouchWiring>();
 		if (wiring == null) return "nothing to touch named " + name;
 		var image = target.GetComponent<Image>();
-		if (image != null && !image.enabled) return name + " is not on screen";
+		// A release goes to the object that was pressed, even when the press hid it.
+		if (image != null && !image.enabled && (down || !pressed.Remove(target))) return name + " is not on screen";
+		if (down) pressed.Add(target);
+		else pressed.Remove(target);
 		wiring.touch(down);
 		Engine.Step();
 		return null;
