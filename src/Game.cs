@@ -9,7 +9,7 @@ public class Game : MonoBehaviour
 
     private const string basePath = "textures/gui/common";
 
-    public const int numMaps = 13;
+    public const int numMaps = 12;
     private const float toastAspectRatio = 8f;
 
     private GUI dialogType;

@@ -519,7 +519,7 @@ public class GameUtils
 		}
 		else if (touchpad == GUI.TOUCHPAD_MOVE)
 		{
-			Game.stickDisabled = !flag;
+			Game.stickDisabled = flag;
 			Map.get(touchpad).GetComponent<UnityEngine.UI.Image>().enabled = !flag;
 		}
 	}

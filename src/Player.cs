@@ -18,6 +18,11 @@ public class Player : MonoBehaviour
 	public static float damage;
 	public static float maxDamage = 100f;
 
+	/// <summary>
+	/// What one tracer hit adds; 1 a frame of fire kills in a little over three seconds.
+	/// </summary>
+	public const float hitDamage = 1f;
+
 	void Awake()
 	{
 		crouching = false;
@@ -31,6 +36,12 @@ public class Player : MonoBehaviour
 		{
 			Game.playerFinished = true;
 		}
+	}
+
+	// A turret's tracer particles reaching the player.
+	void OnParticleCollision(GameObject other)
+	{
+		damage += hitDamage;
 	}
 
 	/// <summary>
