@@ -316,8 +316,8 @@ public class HudTests
 			play.run("wait 1");
 			Assert.True(play.printed("scene: loader") && play.printed("scene added: 2"));
 
-			play.run("wait 12", "press icon_back", "wait 1", ok, "wait 6", "tap 568 250", "wait 3");
-			Assert.Contains("map_finished", string.Join(",", Engine.OnScreen()));
+			play.run("wait 12", "press icon_back", "wait 1", ok, "wait 6", "tap 568 250", "wait 3", "swipe 300 300 900 300", "wait 2");
+			Assert.True(play.printed("on screen: map_finished", play.lines.LastIndexOf("on screen: map1")));
 		}
 	}
 
