@@ -19,6 +19,8 @@ public class Map3 : MonoBehaviour
 
 	void Start()
 	{
+      // Static, so a switch pressed before a reload is cleared here.
+      rotateTower = false;
       tumblerTriggerScript = tumblerTrigger.GetComponent<TriggerTumbler>();
 
       player         = GameObject.FindGameObjectWithTag("Player");

@@ -131,6 +131,18 @@ public class MapTests1
 	}
 
 	[Fact]
+	public void map3SwitchPressedBeforeAReloadDoesNotTurnTheTowerAfterIt()
+	{
+		using (var play = new Play())
+		{
+			play.map(3);
+			play.run("enter tumbler_trigger", "press icon_use");
+			play.map(3);
+			Assert.False(play.printed("animation: ma_tower rotating"));
+		}
+	}
+
+	[Fact]
 	public void map4SwitchSwapsTheDoorPairs()
 	{
 		using (var play = bought(4))
