@@ -251,6 +251,7 @@ public class BaseTurretScript : BaseAnimation {
 		// line end there.
 		if (Physics.Raycast(start.position, (end.position - start.position).normalized, out info) && info.collider.isTrigger == false && info.collider.name.GetHashCode() != triggerToSkipHash) {
 			lineRenderer.SetPosition(1, info.point);
+			GetComponent<Config>().playerDetected = info.collider.gameObject == player.gameObject;
 		}
 	}
 

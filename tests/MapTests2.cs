@@ -1,0 +1,194 @@
+using System.Linq;
+using UnityEngine;
+using UnityStandardAssets.Characters.FirstPerson;
+using Xunit;
+
+/// <summary>Maps 7 to 13 (scenes 6 to 12) through their real scripts, and the behaviours they share.</summary>
+public class MapTests2
+{
+	/// <summary>A fresh host with map scene N loaded and the full version answered as bought.</summary>
+	private static Play at(int scene)
+	{
+		var play = new Play();
+		AndroidPhone.AnswerBoughtForTest(true);
+		return play.map(scene);
+	}
+
+	private static T find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+	private static AudioSource snd(SOUND s) { return Map.get(s).GetComponent<AudioSource>(); }
+	private static float turned(float from, float to) { return (to - from + 540) % 360 - 180; }
+	private static Collider player() { return GameObject.FindGameObjectWithTag("Player").GetComponent<Collider>(); }
+
+	[Fact]
+	public void map7TurretsFindAndFireAtThePlayerWhoWalksIntoTheirBeams()
+	{
+		using (var play = at(6))
+		{
+			var turrets = new[] { "ma_turret_m71", "ma_turret_m72" }.Select(n => GameObject.Find(n).transform).ToArray();
+			play.run("wait 2");
+			Assert.All(turrets, t => Assert.False(t.Find("tracer_prefab").GetComponent<ParticleSystem>().enableEmission));
+			play.run("swipe 200 600 200 0", "wait 0.5");
+			Assert.All(turrets, t =>
+			{
+				Assert.True(t.Find("tracer_prefab").GetComponent<ParticleSystem>().enableEmission);
+				Assert.True(t.Find("turret_firing").GetComponent<AudioSource>().isPlaying);
+				Assert.False(t.Find("line_renderer_prefab").GetComponent<LineRenderer>().enabled);
+			});
+		}
+	}
+
+	[Fact]
+	public void map7SwitchSwapsTheBarriersAndABarrierTurnsThePlatformBack()
+	{
+		using (var play = at(6))
+		{
+			play.run("enter tumbler_trigger", "press icon_use", "wait 2.5");
+			Assert.Contains("animation: ma_bar_l_m7 moving_up", play.lines);
+			Assert.Contains("animation: ma_bar_r_m7 moving_down", play.lines);
+			Assert.True(play.printed("sound: barrier_moving started"));
+
+			// The player rides the platform; a barrier (tag m7) in its way stops it and sends it back.
+			var platform = GameObject.Find("ma_platform_m71");
+			play.run("enter ma_platform_m71_trigger", "wait 5");
+			Assert.Same(platform.transform, player().transform.parent);
+			float at = platform.GetComponent<Animation>()["moving_forward"].time;
+			Assert.True(at > 2);
+			Engine.EnterTrigger(GameObject.Find("ma_platform_m71_trigger"), GameObject.Find("ma_bar_l_m7").GetComponent<Collider>());
+			play.run("wait 0.5");
+			Assert.True(snd(SOUND.PLATFORM_PAUSED).isPlaying);
+			play.run("wait 2");
+			var back = platform.GetComponent<Animation>()["moving_backward"];
+			Assert.True(back.enabled && back.time > 10 - at - 0.5f && back.time < 10 - at + 1);
+		}
+	}
+
+	[Fact]
+	public void map7PausedPlatformResumesFromItsStopTimeOnceRidden()
+	{
+		using (var play = at(6))
+		{
+			var clip = find<Animation>("ma_platform_m74")["moving_forward"];
+			play.run("wait 3");
+			Assert.Equal(4f, clip.time);
+			play.run("enter ma_platform_m74_trigger", "wait 3");
+			Assert.True(clip.enabled && clip.time > 4 && clip.time < 6);
+			play.run("exit ma_platform_m74_trigger", "wait 3");
+			Assert.Equal(0f, clip.speed);
+		}
+	}
+
+	[Fact]
+	public void map8SwitchTurnsItsTurretAfterTheSweepAndPlatformsShuttle()
+	{
+		using (var play = at(7))
+		{
+			play.run("wait 2");
+			Assert.True(play.printed("animation: ma_pl_moving2_pl_dup_2 moving_forward"));
+			play.run("enter tumbler_trigger_2", "press icon_use", "wait 8");
+			Assert.True(play.printed("animation: ma_pl_moving3_tur_dup_1 goto_turned"));
+			Assert.False(play.printed("animation: ma_pl_moving2_tur_dup_2 goto_turned"));
+			play.run("enter ma_pl_moving4_plz_trigger");
+			Assert.Equal("ma_pl_moving4_plz", player().transform.parent.name);
+		}
+	}
+
+	[Fact]
+	public void map9FallingTriggerKillsOnlyAfterTheTopTrigger()
+	{
+		using (var play = at(8))
+		{
+			play.run("enter lift_trigger");
+			Assert.Equal("ma_polySurface1022", player().transform.parent.name);
+			play.run("enter falling_trigger", "exit falling_trigger", "wait 1");
+			Assert.False(Game.playerFinished);
+			play.run("enter top_falling_trigger", "enter falling_trigger", "wait 0.5");
+			Assert.True(Game.playerFinished);
+			Assert.True(snd(SOUND.FLATLINE).isPlaying);
+		}
+	}
+
+	[Fact]
+	public void map10SwitchReversesTheClockPlatformsAndTheRiderTurnsWithThem()
+	{
+		using (var play = at(9))
+		{
+			var rider = player().transform;
+			play.run("enter ma_pl_top_trigger");
+			float before = rider.eulerAngles.y;
+			play.run("wait 1");
+			Assert.True(turned(before, rider.eulerAngles.y) < -30);
+			play.run("enter tumbler_trigger_3", "press icon_use", "wait 5");
+			Assert.True(play.printed("animation: ma_pl_middle stopping_forward"));
+			Assert.True(play.printed("animation: ma_pl_bottom rotating_backward"));
+			Assert.True(snd(SOUND.CLOCK_LOOP).isPlaying);
+			before = rider.eulerAngles.y;
+			play.run("wait 1");
+			Assert.True(turned(before, rider.eulerAngles.y) > 30);
+			// A drop trigger holds the turning for five seconds.
+			play.run("enter Trigger89808527", "wait 0.1");
+			before = rider.eulerAngles.y;
+			play.run("wait 4");
+			Assert.Equal(before, rider.eulerAngles.y);
+			play.run("wait 2");
+			Assert.NotEqual(before, rider.eulerAngles.y);
+		}
+	}
+
+	[Fact]
+	public void map11AmbientFadesInOnEntry()
+	{
+		using (var play = at(10))
+		{
+			var ambient = snd(SOUND.MAP11_AMBIENT);
+			play.run("enter Trigger510201021", "wait 1");
+			Assert.True(ambient.isPlaying && ambient.loop && ambient.volume > 0.2f && ambient.volume < 0.5f);
+			play.run("wait 3");
+			Assert.Equal(1f, ambient.volume);
+		}
+	}
+
+	[Fact]
+	public void map12SwitchTogglesTheBarriersUnlessAPlatformBlocksOne()
+	{
+		using (var play = at(11))
+		{
+			var map = find<Map12>("game");
+			var platform = GameObject.Find("ma_cr_moving_platform_01").GetComponent<Collider>();
+			// Left enter starts up: its guard cannot hold a platform, while left exit's (down) can.
+			foreach (var name in new[] { "ct_left_trigger12_z1", "ct_left_trigger12_x1", "ct_left_trigger12_z3", "ct_left_trigger12_x3" })
+				Engine.EnterTrigger(GameObject.Find(name), platform);
+			play.run("wait 0.1");
+			Assert.False(find<TriggerX>("ct_left_trigger12_x1").activated);
+			Assert.True(find<TriggerX>("ct_left_trigger12_x3").activated);
+
+			play.run("enter tumbler_trigger", "press icon_use", "wait 6");
+			Assert.True(play.printed("sound: barrier started"));
+			Assert.False(play.printed("animation: ma_bar_03 moving_down"));
+			Engine.ExitTrigger(GameObject.Find("ct_left_trigger12_x3"), platform);
+			play.run("wait 2");
+			Assert.True(play.printed("animation: ma_bar_03 moving_down"));
+			Assert.True(play.printed("animation: ma_bar_04 moving_up"));
+			Assert.Equal(new[] { BARRIER_STATE.DOWN, BARRIER_STATE.UP, BARRIER_STATE.DOWN, BARRIER_STATE.UP }, map.barrierStates);
+
+			play.run("enter Trigger510201985", "wait 2.5");
+			Assert.True(play.printed("sound: ambient_room_start ended"));
+			Assert.True(snd(SOUND.MAP12_AMBIENT_ROOM_LOOP).isPlaying && snd(SOUND.MAP12_AMBIENT_ROOM_LOOP).loop);
+		}
+	}
+
+	[Fact]
+	public void map13FinalSequenceEndsInTheMenuWithTheMapFinished()
+	{
+		using (var play = at(12))
+		{
+			GameUtils.checkMapStatusArray(); // as the menu did before: maps 4 to 12 locked
+			play.run("enter final_trigger", "wait 20");
+			string[] order = { "sound: alert started", "animation: ma_tmp_polySurface1179 closing", "animation: ma_press animation",
+				"sound: press_loop started", "icon on: black_screen", "sound: press_stop started", "on screen: toast_to_be_continued", "scene: menu" };
+			var indices = order.Select(l => play.lines.IndexOf(l)).ToArray();
+			Assert.DoesNotContain(-1, indices);
+			Assert.Equal(indices.OrderBy(i => i), indices);
+			Assert.Equal(MAP_STATUS.FINISHED, Preferences.get(11));
+		}
+	}
+}
