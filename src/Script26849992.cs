@@ -90,8 +90,8 @@ public class Script26849992 : BaseAnimation
 	void Update()
 	{
 
-		// Nothing updates while the Config flag is off, not even the beam.
-		if (GetComponent<Config>().turretEnabledFlag) {
+		// Nothing updates while the Config flag disables the turret, not even the beam.
+		if (!GetComponent<Config>().turretDisabledFlag) {
 			loop();
 			timeFreezingTweaks();
 
@@ -108,6 +108,7 @@ public class Script26849992 : BaseAnimation
 				if (!hit.collider.isTrigger) {
 					lineRenderer.SetPosition(1, hit.point);
 				}
+				GetComponent<Config>().playerDetected = hit.collider.gameObject == player.gameObject;
 			}
 
 

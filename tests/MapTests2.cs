@@ -191,4 +191,116 @@ public class MapTests2
 			Assert.Equal(MAP_STATUS.FINISHED, Preferences.get(11));
 		}
 	}
+
+	private static GameObject part(string name, GameObject parent, Vector3 at)
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.transform.localPosition = at;
+		return go;
+	}
+
+	[Fact]
+	public void laserTurretWaitsOutItsStartDelayThenFiresAtThePlayerInItsBeam()
+	{
+		using (var play = new Play())
+		{
+			play.map(1);
+			var laser = part("laser", null, new Vector3(0, 1, -10));
+			laser.AddComponent<Config>();
+			laser.AddComponent<Animation>();
+			laser.AddComponent<LineRenderer>();
+			part("z_start", laser, new Vector3(0, 0, 0.5f));
+			part("z_end", laser, new Vector3(0, 0, 30));
+			var tracer = part("tracer", laser, Vector3.zero).AddComponent<ParticleSystem>();
+			laser.AddComponent<Script1228101542>();
+			laser.AddComponent<Script26849992>();
+			play.run("wait 3.5");
+			Assert.False(tracer.enableEmission || snd(SOUND.TURRET_FIRING).isPlaying);
+			play.run("wait 1");
+			Assert.True(tracer.enableEmission && snd(SOUND.TURRET_FIRING).isPlaying);
+			Assert.False(laser.GetComponent<LineRenderer>().enabled);
+		}
+	}
+
+	[Fact]
+	public void ridingTriggersCarryThePlayerWithTheirParent()
+	{
+		using (var play = at(9))
+		{
+			foreach (var type in new[] { typeof(Trigger1263386433), typeof(Trigger1363607724), typeof(Trigger1363607725) })
+			{
+				var carrier = part("carrier", null, Vector3.zero);
+				var volume = part(type.Name, carrier, Vector3.zero);
+				volume.AddComponent<Collider>().isTrigger = true;
+				volume.AddComponent(type);
+				play.run("enter " + type.Name);
+				Assert.Same(carrier.transform, player().transform.parent);
+				play.run("exit " + type.Name);
+				Assert.Null(player().transform.parent);
+			}
+		}
+	}
+
+	[Fact]
+	public void insideTrigger1780113617CrouchAndSwitchZonesAreHeld()
+	{
+		using (var play = at(6))
+		{
+			play.run("enter Trigger1780113617", "enter Trigger510362967", "enter tumbler_trigger");
+			Assert.False(Map.get(GUI.ICON_ALERT).GetComponent<UnityEngine.UI.Image>().enabled);
+			Assert.False(Map.get(GUI.ICON_USE).GetComponent<UnityEngine.UI.Image>().enabled);
+			Assert.Equal(ALERT.NONE, Game.alertType);
+			play.run("exit Trigger1780113617", "exit Trigger510362967", "enter Trigger510362967");
+			Assert.True(Map.get(GUI.ICON_ALERT).GetComponent<UnityEngine.UI.Image>().enabled);
+			Assert.Equal(ALERT.CROUCH, Game.alertType);
+		}
+	}
+
+	[Fact]
+	public void lightningRedrawsWhileTimeRunsAndFreezesWhileItIsStill()
+	{
+		using (var play = at(6))
+		{
+			var bolt = part("bolt", null, Vector3.zero);
+			var fx = bolt.AddComponent<LightningFX>();
+			fx.Duration = 100;
+			fx.EndPoint = part("end", null, new Vector3(0, 0, 10)).transform;
+			var line = bolt.GetComponent<LineRenderer>();
+			play.run("wait 0.5");
+			var shape = line.positions.ToArray();
+			play.run("wait 0.5");
+			Assert.NotEqual(shape, line.positions);
+			play.run("press icon_playback", "release icon_playback", "wait 6");
+			Assert.Equal(Game.TIME.STILL, Game.timeState);
+			shape = line.positions.ToArray();
+			play.run("wait 2");
+			Assert.Equal(shape, line.positions);
+
+			// The generator spawns one batch aimed at its end point; the maker two bolts a frame.
+			var generator = part("generator", null, Vector3.zero).AddComponent<LightningGenerator>();
+			generator.LightningPrefab = fx;
+			generator.EndPoint = fx.EndPoint.gameObject;
+			play.run("wait 0.5");
+			Assert.Equal(6, Engine.SceneObjects().Count(o => o.GetComponent<LightningFX>() != null && o.GetComponent<LightningFX>().EndPoint == fx.EndPoint));
+			part("zeus", null, Vector3.zero).AddComponent<GreatZeuslightingmaker>().Lightningpref = fx;
+			play.run("wait 0.1");
+			Assert.Equal(12, Engine.SceneObjects().Count(o => o.GetComponent<LightningFX>() != null));
+		}
+	}
+
+	[Fact]
+	public void testBehavioursDressAndParentTheArtPlaceholders()
+	{
+		using (var play = at(6))
+		{
+			part("test1", null, Vector3.zero).AddComponent<Test1>();
+			part("test2", null, Vector3.zero).AddComponent<TestBehavior2>();
+			play.run("wait 0.1");
+			var model = Engine.SceneObjects().Single(o => o.name.StartsWith("Test1_mesh"));
+			Assert.Equal("Test1_diffuse_texture", model.GetComponent<Renderer>().sharedMaterial.mainTexture.name);
+			var cube2 = Engine.SceneObjects().Single(o => o.name.StartsWith("cube2"));
+			Assert.StartsWith("cube1", cube2.transform.parent.name);
+		}
+	}
 }
