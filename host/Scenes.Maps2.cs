@@ -35,7 +35,7 @@ public static partial class Scenes
 			trigger<PlatformTriggerMap7>(platform.name + "_trigger", platform);
 		}
 		entities[ENTITY.PLATFORM_4].AddComponent<PlatformPausedMap7>().stopTime = 4;
-		// The barriers stop a platform that runs into them (PlatformTriggerMap7 knows them by tag).
+		// The barriers stop a platform that runs into them (PlatformTriggerMap7 knows them by tag); they stand out of the beams.
 		foreach (var e in new[] { ENTITY.BARRIER_LEFT, ENTITY.BARRIER_RIGHT })
 		{
 			entities[e].tag = "m7";
