@@ -51,8 +51,8 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The turrets' script, each 8 m from the player on a circle, facing it, with the trigger volume
-	/// of its reach (enter its name to walk into it).
+	/// The turrets' script, each 8 m from the player on a circle, its beam pointing away from him (a
+	/// turret finds the player who stands in its beam).
 	/// </summary>
 	private static void turrets(Dictionary<ENTITY, GameObject> entities)
 	{
@@ -61,12 +61,8 @@ public static partial class Scenes
 		{
 			double angle = System.Math.PI / 3 * i++;
 			turret.transform.position = new Vector3(8 * (float)System.Math.Sin(angle), 1, 8 * (float)System.Math.Cos(angle));
-			turret.transform.LookAt(new Vector3(0, 1, 0));
-			var reach = turret.AddComponent<Collider>();
-			reach.isTrigger = true;
-			reach.size = new Vector3(6, 4, 6);
-			var script = turret.AddComponent<BaseTurretScript>();
-			script.upperRotationLimit = 360;
+			turret.transform.LookAt(new Vector3(16 * (float)System.Math.Sin(angle), 1, 16 * (float)System.Math.Cos(angle)));
+			turret.AddComponent<BaseTurretScript>().upperRotationLimit = 360;
 		}
 	}
 }

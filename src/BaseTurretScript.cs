@@ -88,18 +88,6 @@ public class BaseTurretScript : BaseAnimation {
 	void Update () {
 		loop();
 	}
-
-	void OnTriggerEnter (Collider other) {
-		if (other.tag.GetHashCode() == Game.playerHash) {
-			GetComponent<Config>().playerDetected = true;
-		}
-	}
-
-	void OnTriggerExit (Collider other) {
-		if (other.tag.GetHashCode() == Game.playerHash) {
-			GetComponent<Config>().playerDetected = false;
-		}
-	}
 	
 	// !OVERRIDABLE! use base.init() if you need to call it in child
 	public override void init () {

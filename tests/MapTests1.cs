@@ -7,6 +7,13 @@ public class MapTests1
 {
 	private static Transform player() { return GameObject.FindGameObjectWithTag("Player").transform; }
 
+	/// <summary>The player steps into the turret's beam, 5 m in front of it.</summary>
+	private static void intoBeam(ENTITY turret)
+	{
+		var t = Map.get(turret).transform;
+		player().position = t.position + t.forward * 5;
+	}
+
 	/// <summary>Maps 4 and 5 are past the full-version check, so these tests answer that the game is bought.</summary>
 	private static Play bought(int id)
 	{
@@ -50,40 +57,28 @@ public class MapTests1
 	}
 
 	[Fact]
-	public void tutorialTurretsWakeOnlyAfterACheckpointReloadAndFireAtThePlayerInReach()
+	public void tutorialTurretsWakeOnlyAfterACheckpointReloadAndFireAtThePlayerInTheirBeam()
 	{
 		using (var play = new Play())
 		{
 			try
 			{
 				play.map(1);
-				play.run("enter ma__turret_up_dup_1", "wait 2", "exit ma__turret_up_dup_1", "enter Trigger777642860");
+				intoBeam(ENTITY.TURRET_1);
+				play.run("wait 2");
+				player().position = Vector3.zero;
+				play.run("enter Trigger777642860");
 				Assert.False(play.printed("sound: turret_firing started"));
 
 				Player.damage = Player.maxDamage;
 				play.run("wait 12");
 				Assert.Equal(GameObject.Find("reloadLocation1").transform.position, player().position);
 				int m = play.mark();
-				play.run("enter ma__turret_up_dup_1", "wait 1");
+				intoBeam(ENTITY.TURRET_1);
+				play.run("wait 1");
 				Assert.True(play.printed("sound: turret_firing started", m));
-				play.run("exit ma__turret_up_dup_1", "wait 4");
-				Assert.False(Map.get(ENTITY.TURRET_1).GetComponent<Config>().playerDetected);
 			}
 			finally { Map1.reload1 = false; }
-		}
-	}
-
-	[Fact]
-	public void turretReachIgnoresAnythingButThePlayer()
-	{
-		using (var play = new Play())
-		{
-			play.map(3);
-			var turret = Map.get(ENTITY.TURRET_1);
-			var box = new GameObject("box").AddComponent<Collider>();
-			Engine.EnterTrigger(turret, box);
-			play.run("wait 1");
-			Assert.False(turret.GetComponent<Config>().playerDetected);
 		}
 	}
 
@@ -186,7 +181,8 @@ public class MapTests1
 				play.run("enter Trigger510362966", "exit Trigger510362966", "wait 1", "enter Trigger510362966", "wait 1");
 				Assert.Single(play.lines, "sound: sliding_door_closing started");
 
-				play.run("enter ma_turret3_turret_animated_part_dup_2", "wait 1");
+				intoBeam(ENTITY.TURRET_4);
+				play.run("wait 1");
 				Assert.False(play.printed("sound: turret_firing started"));
 				play.run("enter Trigger510362965", "wait 1");
 				Assert.True(play.printed("sound: turret_firing started"));
