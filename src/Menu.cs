@@ -20,7 +20,7 @@ public class Menu : MonoBehaviour
     private Vector3[] matScale = new Vector3[4] { Vector3.one, Vector3.one, Vector3.one, Vector3.one };
     private Vector3 matpos;
     private int selectedMap = -1;
-    private int prevSelectedMap = 0;
+    private int prevSelectedMap = -1;
     private float topBarPos;
     private float bottomBarPos;
     private bool logoEnabled = true;
