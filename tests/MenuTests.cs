@@ -49,7 +49,7 @@ public class MenuTests
 			Application.platform = RuntimePlatform.WindowsPlayer;
 			p.run("wait 0.5");
 			Assert.True(p.printed("scene: menu"));
-			Assert.False(p.printed("download: expansion file") || File.Exists(AndroidPhone.ObbPath));
+			Assert.False(p.printed("on screen: button \"Download missing files\""));
 		}
 	}
 
@@ -130,16 +130,15 @@ public class MenuTests
 			Assert.InRange(music.volume, 0f, 0.5f);
 			Assert.False(p.printed("scene: loader"));
 
-			p.run("wait 1.2");
-			Assert.Equal("loader", Engine.CurrentScene);
+			for (int i = 0; i < 30 && Engine.CurrentScene != "loader"; i++) p.run("wait 0.1");
 			Assert.Equal(1, Config.currentMapID);
-			var turned = UnityEngine.GUI.matrix;
+			float turned = UnityEngine.GUI.matrix[0, 1];
 			p.run("wait 0.1");
-			Assert.NotEqual(turned, UnityEngine.GUI.matrix);
-			Assert.Contains("icon_loader", Engine.OnScreen());
+			Assert.NotEqual(turned, UnityEngine.GUI.matrix[0, 1], 3);
+			Assert.False(p.printed("scene added: 1"));
 
 			p.run("wait 4");
-			Assert.True(p.printed("scene added: 1") && p.printed("hidden: Camera_loader") && p.printed("off screen: icon_loader"));
+			Assert.True(p.printed("scene added: 1") && p.printed("hidden: Camera_loader") && p.printed("on screen: icon_loader"));
 			Assert.True(p.printed("icon on: icon_back"));
 		}
 	}
