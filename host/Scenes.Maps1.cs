@@ -48,6 +48,9 @@ public static partial class Scenes
 		trigger.door1 = ENTITY.DOOR_L_0;
 		trigger.door2 = ENTITY.DOOR_L_1;
 		turrets(entities);
+		// Turrets 4 and 5 start disabled; Trigger510362965 enables them.
+		entities[ENTITY.TURRET_4].GetComponent<Config>().turretDisabledFlag = true;
+		entities[ENTITY.TURRET_5].GetComponent<Config>().turretDisabledFlag = true;
 	}
 
 	/// <summary>

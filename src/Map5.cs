@@ -30,10 +30,6 @@ public class Map5 : MonoBehaviour
 		Config.tumblerLeftState = TUMBLER_STATE.OFF;
 		Config.tumblerRightState = TUMBLER_STATE.OFF;
 
-		// Trigger510362965 enables these two once the player reaches it.
-		Map.get(ENTITY.TURRET_4).GetComponent<Config>().turretDisabledFlag = true;
-		Map.get(ENTITY.TURRET_5).GetComponent<Config>().turretDisabledFlag = true;
-
 		player = GameObject.FindGameObjectWithTag("Player");
 		reloadLocation = GameObject.Find("reloadLocation");
 
