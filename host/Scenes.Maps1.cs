@@ -28,13 +28,11 @@ public static partial class Scenes
 	{
 		for (int i = 0; i < 5; i++)
 		{
-			var go = new GameObject("door_trigger_" + i);
-			go.AddComponent<Collider>().isTrigger = true;
-			var trigger = go.AddComponent<TriggerDoorStateMap3>();
-			trigger.triggerID = i;
-			trigger.waitTime = 1;
-			trigger.door1 = entities[(ENTITY)System.Enum.Parse(typeof(ENTITY), "SLIDING_DOOR_" + i + "_L")];
-			trigger.door2 = entities[(ENTITY)System.Enum.Parse(typeof(ENTITY), "SLIDING_DOOR_" + i + "_R")];
+			var door = trigger<TriggerDoorStateMap3>("door_trigger_" + i, null);
+			door.triggerID = i;
+			door.waitTime = 1;
+			door.door1 = entities[(ENTITY)System.Enum.Parse(typeof(ENTITY), "SLIDING_DOOR_" + i + "_L")];
+			door.door2 = entities[(ENTITY)System.Enum.Parse(typeof(ENTITY), "SLIDING_DOOR_" + i + "_R")];
 		}
 		turrets(entities);
 	}
@@ -42,11 +40,9 @@ public static partial class Scenes
 	/// <summary>Map5: the door that closes once, and its turrets.</summary>
 	static partial void scene5(Dictionary<ENTITY, GameObject> entities)
 	{
-		var go = new GameObject("Trigger510362966");
-		go.AddComponent<Collider>().isTrigger = true;
-		var trigger = go.AddComponent<Trigger510362966>();
-		trigger.door1 = ENTITY.DOOR_L_0;
-		trigger.door2 = ENTITY.DOOR_L_1;
+		var door = trigger<Trigger510362966>("Trigger510362966", null);
+		door.door1 = ENTITY.DOOR_L_0;
+		door.door2 = ENTITY.DOOR_L_1;
 		turrets(entities);
 		// Turrets 4 and 5 start disabled; Trigger510362965 enables them.
 		entities[ENTITY.TURRET_4].GetComponent<Config>().turretDisabledFlag = true;

@@ -4,14 +4,6 @@ using UnityEngine;
 /// <summary>What scenes 6 to 12 hold beyond Config's names: the objects their scripts look up, clip lengths and fields.</summary>
 public static partial class Scenes
 {
-	/// <summary>A trigger volume named NAME under PARENT (or at the root) holding the script T.</summary>
-	private static T trigger<T>(string name, GameObject parent) where T : Component
-	{
-		var go = parent == null ? new GameObject(name) : child(parent, name, Vector3.zero);
-		go.AddComponent<Collider>().isTrigger = true;
-		return go.AddComponent<T>();
-	}
-
 	/// <summary>Map7: the turrets' scripts, the platforms with their trigger children, the paused platform.</summary>
 	static partial void scene6(Dictionary<ENTITY, GameObject> entities)
 	{
@@ -90,7 +82,7 @@ public static partial class Scenes
 		}
 	}
 
-	/// <summary>Map12: the platforms' sounds and tag, the barrier-guard triggers (TriggerX, each with its TriggerZ).</summary>
+	/// <summary>Map12: the platforms' sounds and tag, the barrier-guard triggers (TriggerX, each with its TriggerZ), the corridor.</summary>
 	static partial void scene11(Dictionary<ENTITY, GameObject> entities)
 	{
 		var map = GameObject.Find("game").GetComponent<Map12>();
@@ -111,6 +103,7 @@ public static partial class Scenes
 				x.triggerZ = trigger<TriggerZ>("ct_" + side + "_trigger12_z" + i + suffix, null);
 				x.barrier = (BARRIER)System.Enum.Parse(typeof(BARRIER), side.ToUpper() + (i <= 2 ? "_ENTER" : "_EXIT"));
 			}
+		trigger<TriggerCorridorMusic>("corridor_trigger", null).fadingTime = 2;
 	}
 
 	/// <summary>Map13: the final sequence's trigger with its times, and the presses' clip.</summary>

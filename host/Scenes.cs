@@ -170,12 +170,10 @@ public static partial class Scenes
 		if (tumblers.TryGetValue(id, out switches))
 			foreach (var s in switches)
 			{
-				var go = new GameObject((string)s[0]);
-				go.AddComponent<Collider>().isTrigger = true;
-				var trigger = (TriggerTumbler)go.AddComponent(controllers[id] == typeof(Map10) ? typeof(TriggerTumblerMap10) : typeof(TriggerTumbler));
-				trigger.alert = (ALERT)s[1];
-				trigger.tumbler = (ENTITY)s[2];
-				triggers.Add(go);
+				var tumbler = (TriggerTumbler)trigger(controllers[id] == typeof(Map10) ? typeof(TriggerTumblerMap10) : typeof(TriggerTumbler), (string)s[0], null);
+				tumbler.alert = (ALERT)s[1];
+				tumbler.tumbler = (ENTITY)s[2];
+				triggers.Add(tumbler.gameObject);
 			}
 		wire(controller, triggers, entities);
 		switch (id)
@@ -228,6 +226,19 @@ public static partial class Scenes
 		}
 	}
 
+	/// <summary>A trigger volume named NAME under PARENT (or at the root) holding the script T.</summary>
+	private static T trigger<T>(string name, GameObject parent) where T : Component
+	{
+		return (T)trigger(typeof(T), name, parent);
+	}
+
+	private static Component trigger(Type script, string name, GameObject parent)
+	{
+		var go = parent == null ? new GameObject(name) : child(parent, name, Vector3.zero);
+		go.AddComponent<Collider>().isTrigger = true;
+		return go.AddComponent(script);
+	}
+
 	/// <summary>
 	/// The trigger volume that holds the script class (or is named) NAME; one is made, around the
 	/// script, on first use when the scene has none.
@@ -242,9 +253,6 @@ public static partial class Scenes
 					if (c.GetType().Name == name) return go;
 		var type = typeof(Game).Assembly.GetType(name);
 		if (type == null || !typeof(MonoBehaviour).IsAssignableFrom(type)) return null;
-		var made = new GameObject(name);
-		made.AddComponent<Collider>().isTrigger = true;
-		made.AddComponent(type);
-		return made;
+		return trigger(type, name, null).gameObject;
 	}
 }

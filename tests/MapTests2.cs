@@ -148,6 +148,23 @@ public class MapTests2
 	}
 
 	[Fact]
+	public void map12CorridorCrossfadesWithTheRoomLoop()
+	{
+		using (var play = at(11))
+		{
+			var corridors = snd(SOUND.MAP12_AMBIENT_CORRIDORS);
+			var room = snd(SOUND.MAP12_AMBIENT_ROOM_LOOP);
+			play.run("enter TriggerCorridorMusic", "wait 3");
+			Assert.True(corridors.isPlaying && corridors.loop);
+			Assert.Equal(1f, corridors.volume);
+			Assert.Equal(0f, room.volume);
+			play.run("exit TriggerCorridorMusic", "wait 3");
+			Assert.False(corridors.isPlaying);
+			Assert.Equal(1f, room.volume);
+		}
+	}
+
+	[Fact]
 	public void map12SwitchTogglesTheBarriersUnlessAPlatformBlocksOne()
 	{
 		using (var play = at(11))
