@@ -51,7 +51,6 @@ namespace UnityEngine
 		}
 
 		public bool isPlaying { get { return states.Any(s => s.enabled); } }
-		public bool IsPlaying(string name) { return this[name].enabled; }
 
 		public bool Play(string name)
 		{

@@ -26,8 +26,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -54,7 +52,7 @@ namespace UnityEngine
 					{
 						best = d;
 						found = true;
-						hitInfo = new RaycastHit { collider = col, distance = d, point = ray.origin + ray.direction * d };
+						hitInfo = new RaycastHit { collider = col, point = ray.origin + ray.direction * d };
 					}
 				}
 			}
@@ -132,7 +130,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public Material sharedMaterial;
-		public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
 	}
 
 	public class LineRenderer : Renderer

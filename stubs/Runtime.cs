@@ -134,7 +134,6 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); }
 		public static void SetFloat(string key, float value) { Values[key] = value.ToString("R", CultureInfo.InvariantCulture); }
-		public static void SetString(string key, string value) { Values[key] = value; }
 
 		public static int GetInt(string key, int defaultValue = 0)
 		{
@@ -147,10 +146,6 @@ namespace UnityEngine
 			float v;
 			return HasKey(key) && float.TryParse(Values[key], NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
 		}
-
-		public static string GetString(string key, string defaultValue = "") { return HasKey(key) ? Values[key] : defaultValue; }
-
-		public static void DeleteAll() { Values.Clear(); }
 
 		public static void Save()
 		{
