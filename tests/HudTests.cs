@@ -278,7 +278,7 @@ public class HudTests
 	}
 
 	[Fact]
-	public void hazardsAndFallsKillAndMaps3And5ReloadAtTheirCheckpoints()
+	public void hazardTriggersKillAndMap3ReloadsAtItsCheckpoint()
 	{
 		using (var play = new Play())
 		{
@@ -287,20 +287,12 @@ public class HudTests
 			Assert.True(Game.playerFinished && play.printed("sound: electric_shock started"));
 			play.map(10).run("enter Trigger510482128", "wait 0.2");
 			Assert.True(Game.playerFinished);
-			play.map(8).run("enter Trigger1632942436", "wait 0.2");
-			Assert.False(Game.playerFinished);
-			play.run("enter Trigger698169826", "exit Trigger1632942436", "enter Trigger1632942436", "wait 0.2");
-			Assert.True(Game.playerFinished);
 
 			play.map(3);
 			Player.damage = Player.maxDamage;
 			play.run("wait 12");
 			Assert.Equal(GameObject.Find("reloadLocation").transform.position, Game.player.transform.position);
-			play.map(5).run("enter Trigger510362970");
-			Player.damage = Player.maxDamage;
-			play.run("wait 12");
-			Assert.Equal(GameObject.Find("reloadLocation").transform.position, Game.player.transform.position);
-			Map3.reload = Map5.reload = false;
+			Map3.reload = false;
 		}
 	}
 

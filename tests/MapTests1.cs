@@ -14,15 +14,6 @@ public class MapTests1
 		player().position = t.position + t.forward * 5;
 	}
 
-	/// <summary>Maps 4 and 5 are past the full-version check, so these tests answer that the game is bought.</summary>
-	private static Play bought(int id)
-	{
-		var play = new Play();
-		AndroidPhone.AnswerBoughtForTest(true);
-		play.map(id);
-		return play;
-	}
-
 	[Fact]
 	public void tutorialPlatformCarriesThePlayerWhileHeIsInTheRoomAndLetsHimOff()
 	{
@@ -140,7 +131,7 @@ public class MapTests1
 	[Fact]
 	public void map4SwitchSwapsTheDoorPairs()
 	{
-		using (var play = bought(4))
+		using (var play = Play.bought(4))
 		{
 			var state = Map.get(ENTITY.DOOR_L_0).GetComponent<DoorActivator>();
 			play.run("enter tumbler_trigger", "press icon_use", "wait 4");
@@ -158,7 +149,7 @@ public class MapTests1
 	[Fact]
 	public void map5SwitchesOpenOneSideAndCloseTheOther()
 	{
-		using (var play = bought(5))
+		using (var play = Play.bought(5))
 		{
 			play.run("enter tumbler_trigger_1", "press icon_use", "wait 3", "exit tumbler_trigger_1");
 			Assert.True(play.printed("animation: ma_bake_in_box_polySurface63_dup_1 openning"));
@@ -174,7 +165,7 @@ public class MapTests1
 	[Fact]
 	public void map5TriggersCloseTheDoorOnceWakeTurretsAndSetTheCheckpoint()
 	{
-		using (var play = bought(5))
+		using (var play = Play.bought(5))
 		{
 			try
 			{

@@ -6,14 +6,6 @@ using Xunit;
 /// <summary>Maps 7 to 13 (scenes 6 to 12) through their real scripts, and the behaviours they share.</summary>
 public class MapTests2
 {
-	/// <summary>A fresh host with map scene N loaded and the full version answered as bought.</summary>
-	private static Play at(int scene)
-	{
-		var play = new Play();
-		AndroidPhone.AnswerBoughtForTest(true);
-		return play.map(scene);
-	}
-
 	private static T find<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 	private static AudioSource snd(SOUND s) { return Map.get(s).GetComponent<AudioSource>(); }
 	private static float turned(float from, float to) { return (to - from + 540) % 360 - 180; }
@@ -22,7 +14,7 @@ public class MapTests2
 	[Fact]
 	public void map7TurretsFindAndFireAtThePlayerWhoWalksIntoTheirBeams()
 	{
-		using (var play = at(6))
+		using (var play = Play.bought(6))
 		{
 			var turrets = new[] { "ma_turret_m71", "ma_turret_m72" }.Select(n => GameObject.Find(n).transform).ToArray();
 			play.run("wait 2");
@@ -40,7 +32,7 @@ public class MapTests2
 	[Fact]
 	public void map7SwitchSwapsTheBarriersAndABarrierTurnsThePlatformBack()
 	{
-		using (var play = at(6))
+		using (var play = Play.bought(6))
 		{
 			play.run("enter tumbler_trigger", "press icon_use", "wait 2.5");
 			Assert.Contains("animation: ma_bar_l_m7 moving_up", play.lines);
@@ -65,7 +57,7 @@ public class MapTests2
 	[Fact]
 	public void map7PausedPlatformResumesFromItsStopTimeOnceRidden()
 	{
-		using (var play = at(6))
+		using (var play = Play.bought(6))
 		{
 			var clip = find<Animation>("ma_platform_m74")["moving_forward"];
 			play.run("wait 3");
@@ -80,7 +72,7 @@ public class MapTests2
 	[Fact]
 	public void map8SwitchTurnsItsTurretAfterTheSweepAndPlatformsShuttle()
 	{
-		using (var play = at(7))
+		using (var play = Play.bought(7))
 		{
 			play.run("wait 2");
 			Assert.True(play.printed("animation: ma_pl_moving2_pl_dup_2 moving_forward"));
@@ -95,7 +87,7 @@ public class MapTests2
 	[Fact]
 	public void map9FallingTriggerKillsOnlyAfterTheTopTrigger()
 	{
-		using (var play = at(8))
+		using (var play = Play.bought(8))
 		{
 			play.run("enter lift_trigger");
 			Assert.Equal("ma_polySurface1022", player().transform.parent.name);
@@ -110,7 +102,7 @@ public class MapTests2
 	[Fact]
 	public void map10SwitchReversesTheClockPlatformsAndTheRiderTurnsWithThem()
 	{
-		using (var play = at(9))
+		using (var play = Play.bought(9))
 		{
 			var rider = player().transform;
 			play.run("enter ma_pl_top_trigger");
@@ -137,7 +129,7 @@ public class MapTests2
 	[Fact]
 	public void map11AmbientFadesInOnEntry()
 	{
-		using (var play = at(10))
+		using (var play = Play.bought(10))
 		{
 			var ambient = snd(SOUND.MAP11_AMBIENT);
 			play.run("enter Trigger510201021", "wait 1");
@@ -150,7 +142,7 @@ public class MapTests2
 	[Fact]
 	public void map12CorridorCrossfadesWithTheRoomLoop()
 	{
-		using (var play = at(11))
+		using (var play = Play.bought(11))
 		{
 			var corridors = snd(SOUND.MAP12_AMBIENT_CORRIDORS);
 			var room = snd(SOUND.MAP12_AMBIENT_ROOM_LOOP);
@@ -167,7 +159,7 @@ public class MapTests2
 	[Fact]
 	public void map12SwitchTogglesTheBarriersUnlessAPlatformBlocksOne()
 	{
-		using (var play = at(11))
+		using (var play = Play.bought(11))
 		{
 			var map = find<Map12>("game");
 			var platform = GameObject.Find("ma_cr_moving_platform_01").GetComponent<Collider>();
@@ -196,7 +188,7 @@ public class MapTests2
 	[Fact]
 	public void map13FinalSequenceEndsInTheMenuWithTheMapFinished()
 	{
-		using (var play = at(12))
+		using (var play = Play.bought(12))
 		{
 			GameUtils.checkMapStatusArray(); // as the menu did before: maps 4 to 12 locked
 			play.run("enter final_trigger", "wait 20");
@@ -243,7 +235,7 @@ public class MapTests2
 	[Fact]
 	public void ridingTriggersCarryThePlayerWithTheirParent()
 	{
-		using (var play = at(9))
+		using (var play = Play.bought(9))
 		{
 			foreach (var type in new[] { typeof(Trigger1263386433), typeof(Trigger1363607724), typeof(Trigger1363607725) })
 			{
@@ -262,7 +254,7 @@ public class MapTests2
 	[Fact]
 	public void insideTrigger1780113617CrouchAndSwitchZonesAreHeld()
 	{
-		using (var play = at(6))
+		using (var play = Play.bought(6))
 		{
 			play.run("enter Trigger1780113617", "enter Trigger510362967", "enter tumbler_trigger");
 			Assert.False(Map.get(GUI.ICON_ALERT).GetComponent<UnityEngine.UI.Image>().enabled);
@@ -277,7 +269,7 @@ public class MapTests2
 	[Fact]
 	public void lightningRedrawsWhileTimeRunsAndFreezesWhileItIsStill()
 	{
-		using (var play = at(6))
+		using (var play = Play.bought(6))
 		{
 			var bolt = part("bolt", null, Vector3.zero);
 			var fx = bolt.AddComponent<LightningFX>();
@@ -309,7 +301,7 @@ public class MapTests2
 	[Fact]
 	public void testBehavioursDressAndParentTheArtPlaceholders()
 	{
-		using (var play = at(6))
+		using (var play = Play.bought(6))
 		{
 			part("test1", null, Vector3.zero).AddComponent<Test1>();
 			part("test2", null, Vector3.zero).AddComponent<TestBehavior2>();

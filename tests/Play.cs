@@ -40,6 +40,14 @@ public class Play : IDisposable
 		return run("wait 4");
 	}
 
+	/// <summary>Loads map scene N past the full-version check, which the test's own call answers as bought.</summary>
+	public static Play bought(int id)
+	{
+		var play = new Play();
+		AndroidPhone.AnswerBoughtForTest(true);
+		return play.map(id);
+	}
+
 	/// <summary>The lines printed from here on.</summary>
 	public int mark() { return lines.Count; }
 	public IEnumerable<string> since(int mark) { return lines.Skip(mark); }
