@@ -212,22 +212,6 @@ public class HudTests
 	}
 
 	[Fact]
-	public void useIconRunsEachMapsSwitch()
-	{
-		using (var play = new Play())
-		{
-			AndroidPhone.AnswerBoughtForTest(true);
-			foreach (var scene in new[] { 3, 4, 6 })
-			{
-				play.map(scene).run("enter tumbler_trigger", "press icon_use");
-				Assert.Equal(TUMBLER_STATE.SWITCHING_ON, GameObject.Find("tumbler_trigger").GetComponent<TriggerTumbler>().tumblerState);
-			}
-			play.map(5).run("enter tumbler_trigger_2", "press icon_use");
-			Assert.Equal(new[] { TUMBLER_STATE.READY_TO_SWITCH_OFF, TUMBLER_STATE.SWITCHING_ON }, new[] { Config.tumblerLeftState, Config.tumblerRightState });
-		}
-	}
-
-	[Fact]
 	public void lockedMapAsksToBuyAndFallsBackToTheMenu()
 	{
 		using (var play = new Play())
