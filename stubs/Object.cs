@@ -128,8 +128,7 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value); }
-		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName); }
+		public void SendMessage(string methodName, object value) { Engine.SendAll(this, methodName, value); }
 
 		public static GameObject Find(string name)
 		{
@@ -197,7 +196,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 		internal virtual void CloneState() { }
 	}
 
