@@ -13,6 +13,9 @@ public static partial class Scenes
 		new GameObject("last_vent").AddComponent<Animation>().gameObject.AddComponent<LastVent>();
 		entities[ENTITY.PLATFORM].AddComponent<BaseAnimation>();
 		turrets(entities);
+		// Turrets 2 and 3 start disabled; after a checkpoint reload Map1 enables them once its loops have faded in.
+		entities[ENTITY.TURRET_2].GetComponent<Config>().turretDisabledFlag = true;
+		entities[ENTITY.TURRET_3].GetComponent<Config>().turretDisabledFlag = true;
 	}
 
 	/// <summary>Map2: the platform's legs last long enough for the gates to close past 5 s of the way back.</summary>

@@ -378,9 +378,8 @@ public class BaseTurretScript : BaseAnimation {
 		}
 
 		if (firingToSearchingRunning) { 
-			// Counts as reached when yaw is under original plus 1. With original 90, a yaw of 90.9
-			// or anything lower ends at once, while 200 keeps easing.
-			if (transform.eulerAngles.y < originalRotation.y + 1) { // if idle position is reached
+			// Counts as reached when yaw is within 1 degree of the original, from either side.
+			if (Mathf.Abs(transform.eulerAngles.y - originalRotation.y) < 1) { // if idle position is reached
 				state = STATE.SEARCHING;
 				firingToSearchingExit = true; // update current state with new values
 			} else { // else perform idle

@@ -499,9 +499,9 @@ public class Config : MonoBehaviour {
 			};
 
 			case 10:
-			// This list has no UI_TOAST_SHOW entry, so a lookup of that key on level 10 misses.
 			return new Dictionary<SOUND, string> {
 				{SOUND.MAP11_AMBIENT, "ambient"},
+				{SOUND.UI_TOAST_SHOW, "ui_toast_show"},
 				{SOUND.ELECTRIC_SHOCK, "electric_shock"},
 				{SOUND.TIME_STILL, "amb_time_still"},
 				{SOUND.TIME_STOPPING, "amb_time_stopping"},

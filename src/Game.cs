@@ -116,7 +116,7 @@ public class Game : MonoBehaviour
     private bool characterFallsDownFired;
 
     private float elapsedSwapTime = -1;
-    private float elapsedBlinkingTime;
+    private static float elapsedBlinkingTime;
     private float elapsedToastTime;
     private float elapsedBlinkTime;
     private float targetAlpha;
@@ -834,6 +834,7 @@ public class Game : MonoBehaviour
     {
         currentBlinkingIcon = Map.get(icon).GetComponent<Image>();
         blinkingIconTime = time;
+        elapsedBlinkingTime = 0;
         blinkingIconHideFlag = blinkingIconHide;
         blinkingIconFlag = true;
     }

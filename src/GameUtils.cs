@@ -469,7 +469,7 @@ public class GameUtils
 		if (!fadeToClearStarted)
 		{
 			Map.get(screen).GetComponent<UnityEngine.UI.Image>().enabled = true;
-			Map.get(screen).GetComponent<UnityEngine.UI.Image>().color = new Color(Map.get(screen).GetComponent<UnityEngine.UI.Image>().color.r, Map.get(screen).GetComponent<UnityEngine.UI.Image>().color.g, Map.get(screen).GetComponent<UnityEngine.UI.Image>().color.b, 255.0f);
+			Map.get(screen).GetComponent<UnityEngine.UI.Image>().color = new Color(Map.get(screen).GetComponent<UnityEngine.UI.Image>().color.r, Map.get(screen).GetComponent<UnityEngine.UI.Image>().color.g, Map.get(screen).GetComponent<UnityEngine.UI.Image>().color.b, 1.0f);
 			fadeToClearStarted = true;
 		}
 

@@ -91,7 +91,8 @@ public class Map1 : MonoBehaviour
 				// after the vents fade. finished stops all of this once both fades are done.
 				if (!fadeInAmbient) {
 					fadeInAmbient = _.fadeSoundEx(_.snd(SOUND.MAP1_AMB_BIG_ROOM), FADING.IN, 4.0f);
-				} else {
+				}
+				if (fadeInAmbient) {
 					Map.get(ENTITY.TURRET_2).GetComponent<Config>().turretDisabledFlag = false;
 				}
 

@@ -134,6 +134,7 @@ public class PlatformScriptMap10 : BaseAnimation {
 
         // Clearing rotateEnter lets rotatePlatform play the new clip when ROTATING returns.
         rotateEnter = false;
+        startEnter = stopEnter = false;
 
     }
 

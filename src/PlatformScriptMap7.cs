@@ -77,6 +77,8 @@ public class PlatformScriptMap7 : MonoBehaviour {
 		}
 
 		if (triggerScript.playerOnPlatform) {
+			// Stepping back on during the slowdown cancels it.
+			pausePlatformFlag = pausePlatformEntered = false;
 			switch(state) {
 				case PLATFORM_STATE.COLLISION:
 					if (!collisionStateEnter) {

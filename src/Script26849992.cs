@@ -273,9 +273,9 @@ public class Script26849992 : BaseAnimation
 		}
 		
 		if (firingToSearchingRunning) {
-			// Once the yaw drops below 0.1 degrees, the return is over and the next call runs the
-			// exit branch.
-			if (transform.eulerAngles.y < 0.1f) {
+			// Once the yaw is within 0.1 degrees of the start, the return is over and the next call
+			// runs the exit branch.
+			if (Mathf.Abs(transform.eulerAngles.y - originalRotation.y) < 0.1f) {
 				state = STATE.SEARCHING;
 				firingToSearchingExit = true;
 			} else {

@@ -12,7 +12,7 @@ public class Test1 : MonoBehaviour {
         // The textures go on the loaded prefab's shared material, not a copy, so every renderer
         // using that material changes, including the instance.
         obj.GetComponent<Renderer>().sharedMaterial.SetTexture("_MainTex",tex);
-        obj.GetComponent<Renderer>().sharedMaterial.SetTexture("unity_Lightpap", tex2);
+        obj.GetComponent<Renderer>().sharedMaterial.SetTexture("unity_Lightmap", tex2);
 	}
 	
 	// Update is called once per frame

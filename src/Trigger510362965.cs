@@ -19,11 +19,12 @@ public class Trigger510362965 : MonoBehaviour {
 	/// Update this instance.
 	/// </summary>	
 	void Update () {
-		// Entry is only recorded on enter; turrets 4 and 5 are re-enabled from Update, and never
+		// Entry is only recorded on enter; turrets 4 and 5 are enabled once from Update, and never
 		// while time is STILL.
 		if ( (finished == false) && (fired == true) && (Game.timeState != Game.TIME.STILL) ) {
 			Map.get(ENTITY.TURRET_4).GetComponent<Config>().turretDisabledFlag = false;
 			Map.get(ENTITY.TURRET_5).GetComponent<Config>().turretDisabledFlag = false;
+			finished = true;
 		}
 	}
 }

@@ -16,7 +16,7 @@ public class Trigger777642888 : MonoBehaviour
     private bool fadeIn;
     private bool fadeOut;
 
-    private bool alreadyClosed;
+    private bool alreadyClosed = true;
 
     // Speed
     private float speed;
@@ -91,8 +91,8 @@ public class Trigger777642888 : MonoBehaviour
                 // 7.35 seconds to reach 1.5.
                 if (speed < speedConst) {
                     if (!Map.get(ENTITY.SLIDING_DOOR_2_R).GetComponent<Animation>().isPlaying) {
-                        // After a stop, the first clip to finish triggers a closing from frame 0
-                        // and restores the collider. Later ones just cycle.
+                        // After the doors opened, the first clip to finish triggers a closing from
+                        // frame 0 and restores the collider. Later ones just cycle.
                         if (!alreadyClosed) {
                             // Playing closing
                             colliderRestorePosition();

@@ -315,8 +315,8 @@ public class TurretScriptMap7 : BaseAnimation {
 		}
 
 		if (firingToSearchingRunning) {
-			// The return ends once yaw is within 1 degree above the start.
-			if (transform.eulerAngles.y < originalRotation.y + 1.0f) {
+			// The return ends once yaw is within 1 degree of the start.
+			if (Mathf.Abs(transform.eulerAngles.y - originalRotation.y) < 1.0f) {
 				state = STATE.SEARCHING;
 				firingToSearchingExit = true;
 			} else {

@@ -187,6 +187,9 @@ public class HudTests
 			Assert.True(shown("TouchpadMove"));
 			play.run("press TouchpadMove");
 			Assert.Equal(TOUCH_EVENT.TOUCHPAD_MOVE_DOWN, Game.currentTouchEvent);
+			_.displayBlinkingIcon(GUI.STICK_CONTROL, 3f);
+			play.run("wait 1");
+			Assert.True(Game.blinkingIconFlag);
 		}
 	}
 

@@ -68,8 +68,27 @@ public class MapTests1
 				intoBeam(ENTITY.TURRET_1);
 				play.run("wait 1");
 				Assert.True(play.printed("sound: turret_firing started", m));
+				play.run("wait 4");
+				Assert.False(Map.get(ENTITY.TURRET_2).GetComponent<Config>().turretDisabledFlag);
 			}
 			finally { Map1.reload1 = false; }
+		}
+	}
+
+	[Fact]
+	public void tutorialDoorsThatATimeStopLeftShutAreNotClosedAgainOnResume()
+	{
+		using (var play = new Play())
+		{
+			play.map(1);
+			Game.swapTimeLimit = 2;
+			var blocker = GameObject.Find("cs_door_collider").transform;
+			float y = blocker.position.y;
+			play.run("enter Trigger777642888", "wait 1", "press icon_playback", "release icon_playback", "wait 2.2");
+			play.run("press icon_playback", "release icon_playback", "wait 6");
+			Assert.False(play.printed("animation: " + Map.get(ENTITY.SLIDING_DOOR_2_R).name + " openning"));
+			Assert.False(play.printed("animation: " + Map.get(ENTITY.SLIDING_DOOR_2_R).name + " closing"));
+			Assert.Equal(y, blocker.position.y);
 		}
 	}
 

@@ -29,6 +29,49 @@ public class MapTests2
 		}
 	}
 
+	/// <summary>
+	/// The player walks into the turret's beam, then 30 degrees to its left, then goes up out of
+	/// reach while a wall blocks the beam; waits, and gives back the yaw that the turret started at.
+	/// </summary>
+	private static float drawAsideAndLeave(Play play, Transform turret, string wait)
+	{
+		float start = turret.eulerAngles.y;
+		player().transform.position = turret.position + turret.forward * 5;
+		play.run("wait 0.5");
+		player().transform.position = turret.position + Quaternion.Euler(0, start - 30, 0) * Vector3.forward * 5;
+		play.run("wait 1");
+		player().transform.position += Vector3.up * 100;
+		part("wall", null, turret.position + turret.forward * 10).AddComponent<Collider>();
+		play.run(wait);
+		return start;
+	}
+
+	[Fact]
+	public void turretsThatLoseThePlayerEaseBackToTheYawTheyStartedAt()
+	{
+		using (var play = Play.bought(3))
+		{
+			var turret = Engine.SceneObjects().First(o => o.GetComponent<BaseTurretScript>() != null && o.transform.eulerAngles.y > 40).transform;
+			float start = drawAsideAndLeave(play, turret, "wait 6");
+			Assert.InRange(turned(start, turret.eulerAngles.y), -1, 1);
+		}
+		using (var play = Play.bought(6))
+		{
+			var turret = Map.get(ENTITY.TURRET_RIGHT).transform;
+			float start = drawAsideAndLeave(play, turret, "wait 8");
+			Assert.InRange(turned(start, turret.eulerAngles.y), -1, 1);
+		}
+		using (var play = new Play())
+		{
+			play.map(1);
+			var laser = laserTurret(250);
+			laser.AddComponent<Script26849992>();
+			float start = drawAsideAndLeave(play, laser.transform, "wait 10");
+			Assert.InRange(turned(start, laser.transform.eulerAngles.y), -0.1f, 0.1f);
+			Assert.True(laser.GetComponent<LineRenderer>().enabled);
+		}
+	}
+
 	[Fact]
 	public void map7SwitchSwapsTheBarriersAndABarrierTurnsThePlatformBack()
 	{
@@ -51,6 +94,19 @@ public class MapTests2
 			play.run("wait 2");
 			var back = platform.GetComponent<Animation>()["moving_backward"];
 			Assert.True(back.enabled && back.time > 10 - at - 0.5f && back.time < 10 - at + 1);
+		}
+	}
+
+	[Fact]
+	public void map7PlatformKeepsMovingWhenThePlayerStepsBackOnDuringItsSlowdown()
+	{
+		using (var play = Play.bought(6))
+		{
+			var platform = find<PlatformScriptMap7>("ma_platform_m71");
+			play.run("enter ma_platform_m71_trigger", "wait 3", "exit ma_platform_m71_trigger", "wait 0.5");
+			play.run("enter ma_platform_m71_trigger", "wait 2.5");
+			Assert.Equal(PLATFORM_STATE.MOVING_FORWARD, platform.state);
+			Assert.Equal(1f, platform.GetComponent<Animation>()["moving_forward"].speed);
 		}
 	}
 
@@ -136,6 +192,8 @@ public class MapTests2
 			Assert.True(ambient.isPlaying && ambient.loop && ambient.volume > 0.2f && ambient.volume < 0.5f);
 			play.run("wait 3");
 			Assert.Equal(1f, ambient.volume);
+			_.toast(GUI.TOAST_FIND_THE_EXIT, 1, TOUCH_EVENT.NONE, true);
+			Assert.True(snd(SOUND.UI_TOAST_SHOW).isPlaying);
 		}
 	}
 
@@ -209,19 +267,28 @@ public class MapTests2
 		return go;
 	}
 
+	/// <summary>A laser turret 10 m behind the player, at the given yaw, with its beam ends and tracer.</summary>
+	private static GameObject laserTurret(float yaw)
+	{
+		var laser = part("laser", null, new Vector3(0, 1, -10));
+		laser.transform.eulerAngles = new Vector3(0, yaw, 0);
+		laser.AddComponent<Config>();
+		laser.AddComponent<Animation>();
+		laser.AddComponent<LineRenderer>();
+		part("z_start", laser, new Vector3(0, 0, 0.5f));
+		part("z_end", laser, new Vector3(0, 0, 30));
+		part("tracer", laser, Vector3.zero).AddComponent<ParticleSystem>();
+		return laser;
+	}
+
 	[Fact]
 	public void laserTurretWaitsOutItsStartDelayThenFiresAtThePlayerInItsBeam()
 	{
 		using (var play = new Play())
 		{
 			play.map(1);
-			var laser = part("laser", null, new Vector3(0, 1, -10));
-			laser.AddComponent<Config>();
-			laser.AddComponent<Animation>();
-			laser.AddComponent<LineRenderer>();
-			part("z_start", laser, new Vector3(0, 0, 0.5f));
-			part("z_end", laser, new Vector3(0, 0, 30));
-			var tracer = part("tracer", laser, Vector3.zero).AddComponent<ParticleSystem>();
+			var laser = laserTurret(0);
+			var tracer = laser.transform.Find("tracer").GetComponent<ParticleSystem>();
 			laser.AddComponent<Script1228101542>();
 			laser.AddComponent<Script26849992>();
 			play.run("wait 3.5");
@@ -308,6 +375,7 @@ public class MapTests2
 			play.run("wait 0.1");
 			var model = Engine.SceneObjects().Single(o => o.name.StartsWith("Test1_mesh"));
 			Assert.Equal("Test1_diffuse_texture", model.GetComponent<Renderer>().sharedMaterial.mainTexture.name);
+			Assert.Equal("Test1_lightmap_texture", model.GetComponent<Renderer>().sharedMaterial.GetTexture("unity_Lightmap").name);
 			var cube2 = Engine.SceneObjects().Single(o => o.name.StartsWith("cube2"));
 			Assert.StartsWith("cube1", cube2.transform.parent.name);
 		}
