@@ -24,10 +24,10 @@ public class EventHandlers : MonoBehaviour
 			
 			// Each press toggles the slider, and its four parts are shown or hidden together.
 			Game.sliderVisible = !Game.sliderVisible;
-			_.icon (GUI.SLIDER_BACKGROUND, Game.sliderVisible);
-			_.icon (GUI.SLIDER_FILL, Game.sliderVisible);
-			_.icon (GUI.SLIDER_HANDLE, Game.sliderVisible);
-			_.icon (GUI.SLIDER_TEXT, Game.sliderVisible);
+			GameUtils.icon (GUI.SLIDER_BACKGROUND, Game.sliderVisible);
+			GameUtils.icon (GUI.SLIDER_FILL, Game.sliderVisible);
+			GameUtils.icon (GUI.SLIDER_HANDLE, Game.sliderVisible);
+			GameUtils.icon (GUI.SLIDER_TEXT, Game.sliderVisible);
 			
 			// Sensitivity is saved only when the slider closes, so dragging the handle does not
 			// write preferences on every change.

@@ -185,8 +185,8 @@ public class Game : MonoBehaviour
         currentTouchEvent = TOUCH_EVENT.BUTTON_OK_DOWN;
 
         touchEventsToFreeze.Clear();
-        _.stop(SOUND.UI_DIALOG_SHOW);
-        _.play(SOUND.UI_BUTTON_OK_CLICK);
+        GameUtils.stop(SOUND.UI_DIALOG_SHOW);
+        GameUtils.play(SOUND.UI_BUTTON_OK_CLICK);
 
         if (dialogType == GUI.DIALOG_RELOAD)
             reloadFlag = true;
@@ -201,8 +201,8 @@ public class Game : MonoBehaviour
         currentTouchEvent = TOUCH_EVENT.BUTTON_CANCEL_DOWN;
 
         touchEventsToFreeze.Clear();
-        _.stop(SOUND.UI_DIALOG_SHOW);
-        _.play(SOUND.UI_BUTTON_CANCEL_CLICK);
+        GameUtils.stop(SOUND.UI_DIALOG_SHOW);
+        GameUtils.play(SOUND.UI_BUTTON_CANCEL_CLICK);
         hideDialog(0);
 
         if (dialogType == GUI.DIALOG_LOCKED || dialogType == GUI.DIALOG_IAB_ERROR)
@@ -248,11 +248,11 @@ public class Game : MonoBehaviour
 
         Map.get(GUI.SLIDER).GetComponent<Slider>().interactable = false;
 
-        _.stop(SOUND.UI_BUTTON_OK_CLICK);
-        _.stop(SOUND.UI_BUTTON_CANCEL_CLICK);
+        GameUtils.stop(SOUND.UI_BUTTON_OK_CLICK);
+        GameUtils.stop(SOUND.UI_BUTTON_CANCEL_CLICK);
 
         pauseSounds();
-        _.play(SOUND.UI_DIALOG_SHOW);
+        GameUtils.play(SOUND.UI_DIALOG_SHOW);
     }
 
     private void hideDialog(int result)
@@ -331,7 +331,7 @@ public class Game : MonoBehaviour
 
     void Start()
     {
-        _.reinit();
+        GameUtils.reinit();
         Map.initialize(Config.currentMapID);
 
         float dialogCancelDelta = Math.Abs(dialogTarget - cancelTarget);
@@ -467,7 +467,7 @@ public class Game : MonoBehaviour
         {
             if (!screenFaded)
             {
-                screenFaded = _.screenFader(GUI.BLACK_SCREEN, 1.0f, startAlpha, 1.0f);
+                screenFaded = GameUtils.screenFader(GUI.BLACK_SCREEN, 1.0f, startAlpha, 1.0f);
             }
             else
             {
@@ -475,9 +475,9 @@ public class Game : MonoBehaviour
                 {
                     var list = new List<KeyValuePair<int, MAP_STATUS>>();
                     list.Add(new KeyValuePair<int, MAP_STATUS>(Config.currentMapID - 1, MAP_STATUS.FINISHED));
-                    _.updateMapStatusArray(list);
+                    GameUtils.updateMapStatusArray(list);
                     Config.currentMapID++;
-                    _.loadMap(Config.currentMapID);
+                    GameUtils.loadMap(Config.currentMapID);
                     loadingStarted = true;
                 }
             }
@@ -487,22 +487,22 @@ public class Game : MonoBehaviour
         {
             if (!characterFallsDownFired)
             {
-                _.play(SOUND.FLATLINE);
+                GameUtils.play(SOUND.FLATLINE);
                 characterFallsDown();
                 characterFallsDownFired = true;
 
                 startAlpha = redScreen.color.a;
                 targetAlpha = startAlpha > 0.75f ? startAlpha : 0.75f;
 
-                _.disableTouchpad(GUI.TOUCHPAD_MOVE, true);
-                _.disableTouchpad(GUI.TOUCHPAD_ROTATE, true);
+                GameUtils.disableTouchpad(GUI.TOUCHPAD_MOVE, true);
+                GameUtils.disableTouchpad(GUI.TOUCHPAD_ROTATE, true);
                 setIconsVisible(false);
-                _.screenFaderStarted = false;
+                GameUtils.screenFaderStarted = false;
             }
 
             if (!screenFaded)
             {
-                screenFaded = _.screenFader(GUI.RED_SCREEN, 7.0f, startAlpha, targetAlpha);
+                screenFaded = GameUtils.screenFader(GUI.RED_SCREEN, 7.0f, startAlpha, targetAlpha);
             }
             else
             {
@@ -515,8 +515,8 @@ public class Game : MonoBehaviour
         {
             if (!screenFaded)
             {
-                screenFaded = _.screenFader(GUI.BLACK_SCREEN, 1.0f, 0, 1.0f);
-                _.fadeSoundsEx(FADING.OUT, 1.0f);
+                screenFaded = GameUtils.screenFader(GUI.BLACK_SCREEN, 1.0f, 0, 1.0f);
+                GameUtils.fadeSoundsEx(FADING.OUT, 1.0f);
             }
             else
             {
@@ -535,7 +535,7 @@ public class Game : MonoBehaviour
                 dimPlaybackIcon();
 
                 if (!timeRunningOrResumed)
-                    _.originalSounds = _.getCurrentlyPlayingSoundsEx(SOUND.HEARTBEAT);
+                    GameUtils.originalSounds = GameUtils.getCurrentlyPlayingSoundsEx(SOUND.HEARTBEAT);
 
                 startSounds();
             }
@@ -601,7 +601,7 @@ public class Game : MonoBehaviour
         {
             if (!screenFaded)
             {
-                screenFaded = _.screenFader(blackScreen, 2.0f, 1.0f, 0);
+                screenFaded = GameUtils.screenFader(blackScreen, 2.0f, 1.0f, 0);
             }
             else
             {
@@ -609,10 +609,10 @@ public class Game : MonoBehaviour
                 Map.get(GUI.ICON_ALERT).GetComponent<Image>().enabled = false;
                 Map.get(GUI.ICON_USE).GetComponent<Image>().enabled = false;
                 Map.get(GUI.ICON_CROUCH).GetComponent<Image>().enabled = false;
-                _.icon(GUI.SLIDER_BACKGROUND, false);
-                _.icon(GUI.SLIDER_FILL, false);
-                _.icon(GUI.SLIDER_HANDLE, false);
-                _.icon(GUI.SLIDER_TEXT, false);
+                GameUtils.icon(GUI.SLIDER_BACKGROUND, false);
+                GameUtils.icon(GUI.SLIDER_FILL, false);
+                GameUtils.icon(GUI.SLIDER_HANDLE, false);
+                GameUtils.icon(GUI.SLIDER_TEXT, false);
                 blackScreen.enabled = false;
                 screenFaded = false;
                 loaded = true;
@@ -623,7 +623,7 @@ public class Game : MonoBehaviour
                 }
 
                 if (Config.currentMapID > 3)
-                    versionQueryResult = _.getVersion("game");
+                    versionQueryResult = GameUtils.getVersion("game");
                 else
                     versionQueryResult = true;
             }
@@ -684,7 +684,7 @@ public class Game : MonoBehaviour
 
         if (afterShowPopupWindow && !showPopupWindow)
         {
-            if (_.timerDone(1.5f, ref afterShowPopupWindowTime))
+            if (GameUtils.timerDone(1.5f, ref afterShowPopupWindowTime))
             {
                 touchEventsToFreeze.Clear();
                 unpauseSounds();
@@ -700,8 +700,8 @@ public class Game : MonoBehaviour
         {
             if (!screenFaded)
             {
-                screenFaded = _.screenFader(GUI.BLACK_SCREEN, 1.0f, 0, 1.0f);
-                _.fadeSoundsEx(FADING.OUT, 1.0f);
+                screenFaded = GameUtils.screenFader(GUI.BLACK_SCREEN, 1.0f, 0, 1.0f);
+                GameUtils.fadeSoundsEx(FADING.OUT, 1.0f);
             }
             else
             {
@@ -711,26 +711,26 @@ public class Game : MonoBehaviour
 
         if (launchPurchaseFlow && !showPopupWindow)
         {
-            _.purchaseResult = PURCHASE_RESULT.PENDING;
-            _.onBuy();
+            GameUtils.purchaseResult = PURCHASE_RESULT.PENDING;
+            GameUtils.onBuy();
             launchPurchaseFlow = false;
         }
 
-        if (_.purchaseResult == PURCHASE_RESULT.OK)
+        if (GameUtils.purchaseResult == PURCHASE_RESULT.OK)
         {
             var list = new List<KeyValuePair<int, MAP_STATUS>>();
             for (int i = 3; i < 12; ++i)
                 list.Add(new KeyValuePair<int, MAP_STATUS>(i, MAP_STATUS.UNLOCKED));
 
-            _.updateMapStatusArray(list);
+            GameUtils.updateMapStatusArray(list);
             touchEventsToFreeze.Clear();
-            _.purchaseResult = PURCHASE_RESULT.FINISHED;
+            GameUtils.purchaseResult = PURCHASE_RESULT.FINISHED;
         }
 
-        if (_.purchaseResult == PURCHASE_RESULT.FAILURE)
+        if (GameUtils.purchaseResult == PURCHASE_RESULT.FAILURE)
         {
             showDialog(GUI.DIALOG_IAB_ERROR);
-            _.purchaseResult = PURCHASE_RESULT.FINISHED;
+            GameUtils.purchaseResult = PURCHASE_RESULT.FINISHED;
         }
 
         if (displayToast || hideToast)
@@ -814,7 +814,7 @@ public class Game : MonoBehaviour
 
     private void testEnter()
     {
-        _.toast(GUI.TOAST_USE_ON_SCREEN_CONTROLS, 2.0f, TOUCH_EVENT.ICON_PLAYBACK_DOWN, true);
+        GameUtils.toast(GUI.TOAST_USE_ON_SCREEN_CONTROLS, 2.0f, TOUCH_EVENT.ICON_PLAYBACK_DOWN, true);
     }
     #endregion scenario
 
@@ -982,7 +982,7 @@ public class Game : MonoBehaviour
     {
         if (timeState == TIME.RUNNING || timeState == TIME.RESUMING)
         {
-            _.fadeSound(Map.get(SOUND.TIME_STILL).GetComponent<AudioSource>(), FADING.OUT, swapTimeLimit);
+            GameUtils.fadeSound(Map.get(SOUND.TIME_STILL).GetComponent<AudioSource>(), FADING.OUT, swapTimeLimit);
 
             if (globalPitch < 1)
                 globalPitch += Time.deltaTime / swapTimeLimit;
@@ -991,7 +991,7 @@ public class Game : MonoBehaviour
         }
         else
         {
-            _.fadeSounds(stoppingAndStillSounds, FADING.IN, swapTimeLimit);
+            GameUtils.fadeSounds(stoppingAndStillSounds, FADING.IN, swapTimeLimit);
 
             if (globalPitch > 0)
                 globalPitch -= Time.deltaTime / swapTimeLimit;
@@ -1003,9 +1003,9 @@ public class Game : MonoBehaviour
     private void stopSounds()
     {
         if (timeRunningOrResumed)
-            _.stopSounds(stillAndResumingSounds, PLAYBACK.STOP, FADING.OUT);
+            GameUtils.stopSounds(stillAndResumingSounds, PLAYBACK.STOP, FADING.OUT);
         else
-            _.stopSounds(stoppingAndStillSounds, PLAYBACK.PLAY, FADING.IN);
+            GameUtils.stopSounds(stoppingAndStillSounds, PLAYBACK.PLAY, FADING.IN);
     }
 
     static public void back()
@@ -1015,7 +1015,7 @@ public class Game : MonoBehaviour
 
     static public void reload()
     {
-        _.loadMap(Config.currentMapID);
+        GameUtils.loadMap(Config.currentMapID);
     }
 
     private void checkAnimationSpeed()
@@ -1038,8 +1038,8 @@ public class Game : MonoBehaviour
 
     public void onPurchaseFinished(string result)
     {
-        if (result == "true") _.purchaseResult = PURCHASE_RESULT.OK;
-        else if (result == "false") _.purchaseResult = PURCHASE_RESULT.FAILURE;
+        if (result == "true") GameUtils.purchaseResult = PURCHASE_RESULT.OK;
+        else if (result == "false") GameUtils.purchaseResult = PURCHASE_RESULT.FAILURE;
     }
 
     public void versionQueryCallback(string result)

@@ -113,7 +113,7 @@ public class LightningFX : MonoBehaviour {
 
 			// The step interval uses the starting rate, so every step waits the same time however
 			// far the rate has moved.
-			if(_.timerDone (Game.swapTimeLimit/originalFrameRate, ref time)) {
+			if(GameUtils.timerDone (Game.swapTimeLimit/originalFrameRate, ref time)) {
 				// Stopping never lowers the rate below 1, which keeps the wait 1/FrameRate finite.
 				if(Game.timeState == Game.TIME.STOPPING && FrameRate > 1f) {
 					FrameRate--;

@@ -21,7 +21,7 @@ public class Loader : MonoBehaviour {
 	void OnGUI() {
 		if(!fired) {
 			if(!async.isDone) {
-				_.displayLoadingIcon();    
+				GameUtils.displayLoadingIcon();    
 			} else {
 			// The loading camera is switched off once, when loading has finished.
 			cameraObj.SetActive(false);

@@ -52,7 +52,7 @@ public class Map1 : MonoBehaviour
 			Map.get(SOUND.MAP1_AMB_BIG_ROOM).GetComponent<AudioSource>().volume = 0.0f;
 			Map.get(SOUND.MAP1_AMB_BIG_ROOM).GetComponent<AudioSource>().Play();
 			
-			_.animate(ENTITY.LIFT_1, "stays_up");
+			GameUtils.animate(ENTITY.LIFT_1, "stays_up");
 		} else {
 			Map.get(ENTITY.TURRET_1).GetComponent<Config>().turretDisabledFlag = true;
 			Map.get(ENTITY.TURRET_2).GetComponent<Config>().turretDisabledFlag = true;
@@ -90,14 +90,14 @@ public class Map1 : MonoBehaviour
 				// Turret 2 is enabled only after the ambient fade completes, and turret 3 only
 				// after the vents fade. finished stops all of this once both fades are done.
 				if (!fadeInAmbient) {
-					fadeInAmbient = _.fadeSoundEx(_.snd(SOUND.MAP1_AMB_BIG_ROOM), FADING.IN, 4.0f);
+					fadeInAmbient = GameUtils.fadeSoundEx(GameUtils.snd(SOUND.MAP1_AMB_BIG_ROOM), FADING.IN, 4.0f);
 				}
 				if (fadeInAmbient) {
 					Map.get(ENTITY.TURRET_2).GetComponent<Config>().turretDisabledFlag = false;
 				}
 
 				if (!fadeInVents) {
-					fadeInVents = _.fadeSoundEx(_.snd(SOUND.VENTS), FADING.IN, 2.0f);
+					fadeInVents = GameUtils.fadeSoundEx(GameUtils.snd(SOUND.VENTS), FADING.IN, 2.0f);
 				} else {
 					Map.get(ENTITY.TURRET_3).GetComponent<Config>().turretDisabledFlag = false;
 				}

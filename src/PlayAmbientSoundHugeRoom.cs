@@ -9,7 +9,7 @@ public class PlayAmbientSoundHugeRoom : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 		if (!fired) {
-			_.slidingDoorsClosing (ENTITY.SLIDING_DOOR_0_R, ENTITY.SLIDING_DOOR_0_L);
+			GameUtils.slidingDoorsClosing (ENTITY.SLIDING_DOOR_0_R, ENTITY.SLIDING_DOOR_0_L);
 			float end = Map.get (SOUND.MAP1_AMB_HUGE_ROOM_START).GetComponent<AudioSource> ().clip.length;
 			Map.get (SOUND.MAP1_AMB_HUGE_ROOM_START).GetComponent<AudioSource> ().Play ();
 			Map.get (SOUND.MAP1_AMB_HUGE_ROOM_LOOP).GetComponent<AudioSource> ().loop = true;

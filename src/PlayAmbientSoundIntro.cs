@@ -8,7 +8,7 @@ public class PlayAmbientSoundIntro : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 		if (!fired) {
-			_.slidingDoorsOpenning (ENTITY.SLIDING_DOOR_0_R, ENTITY.SLIDING_DOOR_0_L);
+			GameUtils.slidingDoorsOpenning (ENTITY.SLIDING_DOOR_0_R, ENTITY.SLIDING_DOOR_0_L);
 			fired = true;
 		}
 	}
@@ -19,7 +19,7 @@ public class PlayAmbientSoundIntro : MonoBehaviour {
 			music = Map.get (SOUND.MAP1_AMB_INTRO).GetComponent<AudioSource> ();
 		// Runs every frame after the trigger until fadeOutSound sets fadeOut through the ref.
 		if (fired && !fadeOut)
-			_.fadeOutSound (music, 0.5f, ref fadeOut);
+			GameUtils.fadeOutSound (music, 0.5f, ref fadeOut);
 
 	}
 }

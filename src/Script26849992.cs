@@ -119,7 +119,7 @@ public class Script26849992 : BaseAnimation
 
 
 			// State transition logic
-			if (state == STATE.FIRING && !_.timerDone(5, ref firingTime)) {
+			if (state == STATE.FIRING && !GameUtils.timerDone(5, ref firingTime)) {
 				firing();
 				return;
 			}
@@ -201,7 +201,7 @@ public class Script26849992 : BaseAnimation
 
 		// A new sweep starts only after the previous one has ended and 2 seconds have passed idle.
 		// The direction alternates with each sweep.
-		if (searchingRunning && !GetComponent<Animation>().isPlaying && _.timerDone(2, ref idleTime)) {
+		if (searchingRunning && !GetComponent<Animation>().isPlaying && GameUtils.timerDone(2, ref idleTime)) {
 			GetComponent<Animation>().Play(currentAnimation);
 			Map.get(SOUND.TURRET_MOVING).GetComponent<AudioSource>().Play();
 			

@@ -23,14 +23,14 @@ public class Trigger777642858 : MonoBehaviour
 	{
 		// One timer is reused: 2 seconds pass before the toast, then another 2 seconds before time
 		// resumes.
-		if (!toastFired && entered && _.timerDone(2f, ref time)) {
+		if (!toastFired && entered && GameUtils.timerDone(2f, ref time)) {
             Map.get(GUI.ICON_PLAYBACK).SetActive(false);
-			_.toast(GUI.TOAST_TUTORIAL_COMPLETED, 4f, TOUCH_EVENT.NONE, true);
+			GameUtils.toast(GUI.TOAST_TUTORIAL_COMPLETED, 4f, TOUCH_EVENT.NONE, true);
 
 			toastFired = true;
 		}
 
-		if (!canContinue && toastFired && _.timerDone(2f, ref time)) {
+		if (!canContinue && toastFired && GameUtils.timerDone(2f, ref time)) {
 			canContinue = true;
 		}
 

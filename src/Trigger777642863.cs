@@ -8,11 +8,11 @@ public class Trigger777642863 : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         // Crouch is forced with a toast on entry and released on exit.
-        _.crouchEnterWithToast();
+        GameUtils.crouchEnterWithToast();
     }
 
     private void OnTriggerExit(Collider other)
     {
-        _.crouchExitWithToast();
+        GameUtils.crouchExitWithToast();
     }
 }

@@ -43,9 +43,9 @@ public class Trigger777642888 : MonoBehaviour
     {
         // Fires only once. The first door pair closes and the second pair gets its starting speed.
         if (!fired) {
-            _.slidingDoorsClosing(ENTITY.SLIDING_DOOR_1_R, ENTITY.SLIDING_DOOR_1_L);
-            _.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
-            _.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L);
+            GameUtils.slidingDoorsClosing(ENTITY.SLIDING_DOOR_1_R, ENTITY.SLIDING_DOOR_1_L);
+            GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
+            GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L);
 
             fired = true;
         }
@@ -74,16 +74,16 @@ public class Trigger777642888 : MonoBehaviour
             }
 
             if (!fadeInDoorSound) {
-                fadeInDoorSound = _.fadeSoundEx(ds_door_sound, FADING.IN, 40);
+                fadeInDoorSound = GameUtils.fadeSoundEx(ds_door_sound, FADING.IN, 40);
             }
 
             // Checking if we must fade out the music
             if (fired && !fadeOut) {
-                _.fadeOutSound(music_huge_room, 0.5f, ref fadeOut);
+                GameUtils.fadeOutSound(music_huge_room, 0.5f, ref fadeOut);
             }
 
             if (fired && !fadeIn) {
-                _.fadeInSound(music_big_room, 0.5f, ref fadeIn);
+                GameUtils.fadeInSound(music_big_room, 0.5f, ref fadeIn);
             }
 
             if (Game.timeState == Game.TIME.RUNNING || Game.timeState == Game.TIME.RESUMING) {
@@ -117,16 +117,16 @@ public class Trigger777642888 : MonoBehaviour
                     playAnimations("cycle");
                 }
 
-                _.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
-                _.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L); 
+                GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
+                GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L); 
             } else {
                 // Slowing the doors down while time is stopping
                 if (speed > 0.7f || openningFix) {
                     speed -= delta * Time.deltaTime;
                 }
 				
-				_.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
-				_.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L);
+				GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
+				GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L);
 
                 // If there is no animation playing, it checks which animation has to be played next
                 if (!Map.get(ENTITY.SLIDING_DOOR_2_R).GetComponent<Animation>().isPlaying) {
@@ -153,8 +153,8 @@ public class Trigger777642888 : MonoBehaviour
                 if (speed <= 0.03f) {
                     if (Map.get(ENTITY.SLIDING_DOOR_2_R).GetComponent<Animation>().isPlaying) {
                         speed = 0.03f;
-                        _.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
-                        _.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L);
+                        GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_R);
+                        GameUtils.applyAnimationSpeed(speed, ENTITY.SLIDING_DOOR_2_L);
                     } else {
                         speed = 0f;
                     }

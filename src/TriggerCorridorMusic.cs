@@ -16,10 +16,10 @@ public class TriggerCorridorMusic : MonoBehaviour {
 		this.entered					= true;
 		this.exited						= false;
 		
-		@_.snd(SOUND.MAP12_AMBIENT_CORRIDORS).loop 	= true;
-		@_.snd(SOUND.MAP12_AMBIENT_CORRIDORS).volume= 0.0f;
+		@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).loop 	= true;
+		@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).volume= 0.0f;
 		// The corridor sound restarts from volume 0 on every entry.
-		@_.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Play();
+		@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Play();
 	}
 	void OnTriggerExit(Collider other) {
 		
@@ -34,8 +34,8 @@ public class TriggerCorridorMusic : MonoBehaviour {
 		
 		if(entered) {
 			
-			bool a = @_.fadeSoundEx(@_.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.OUT, fadingTime);
-			bool b = @_.fadeSoundEx(@_.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.IN,  fadingTime);
+			bool a = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.OUT, fadingTime);
+			bool b = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.IN,  fadingTime);
 				
 			// The crossfade stops only when both fades report that they are finished.
 			if(a && b) {
@@ -45,12 +45,12 @@ public class TriggerCorridorMusic : MonoBehaviour {
 			
 		} else if(exited) {
 			
-			bool a = @_.fadeSoundEx(@_.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.OUT, fadingTime);
-			bool b = @_.fadeSoundEx(@_.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.IN,  fadingTime);
+			bool a = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.OUT, fadingTime);
+			bool b = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.IN,  fadingTime);
 				
 			if(a && b) {
 				// Fade out has finished
-				@_.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Stop();
+				@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Stop();
 				exited	= false;
 			}
 		}

@@ -86,7 +86,7 @@ public class HudTests
 			fan.AddComponent<BaseAnimation>();
 			fan.GetComponent<Animation>().AddClip("spin", 100, WrapMode.Loop);
 			fan.GetComponent<Animation>().Play("spin");
-			var vents = _.snd(SOUND.VENTS);
+			var vents = GameUtils.snd(SOUND.VENTS);
 			vents.loop = true;
 			vents.Play();
 			var playback = GameObject.Find("icon_playback");
@@ -98,7 +98,7 @@ public class HudTests
 			Assert.Equal(Game.globalPitch, vents.pitch, 2);
 			Assert.Equal(40, (int)(playback.GetComponent<Button>().colors.normalColor.a * 255 + 0.5f));
 			Assert.True(play.printed("sound: amb_time_still started"));
-			Assert.True(_.snd(SOUND.TIME_STILL).volume > 0.3f);
+			Assert.True(GameUtils.snd(SOUND.TIME_STILL).volume > 0.3f);
 
 			play.run("press icon_playback", "release icon_playback", "wait 3.5");
 			Assert.Equal(Game.TIME.STILL, Game.timeState);
@@ -162,7 +162,7 @@ public class HudTests
 		using (var play = new Play())
 		{
 			play.map(1);
-			_.alertOn(ALERT.CROUCH, true);
+			GameUtils.alertOn(ALERT.CROUCH, true);
 			play.run("wait 4");
 			Assert.True(Game.displayToast);
 			play.run("press icon_alert", "wait 1");
@@ -187,7 +187,7 @@ public class HudTests
 			Assert.True(shown("TouchpadMove"));
 			play.run("press TouchpadMove");
 			Assert.Equal(TOUCH_EVENT.TOUCHPAD_MOVE_DOWN, Game.currentTouchEvent);
-			_.displayBlinkingIcon(GUI.STICK_CONTROL, 3f);
+			GameUtils.displayBlinkingIcon(GUI.STICK_CONTROL, 3f);
 			play.run("wait 1");
 			Assert.True(Game.blinkingIconFlag);
 		}

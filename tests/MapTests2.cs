@@ -192,7 +192,7 @@ public class MapTests2
 			Assert.True(ambient.isPlaying && ambient.loop && ambient.volume > 0.2f && ambient.volume < 0.5f);
 			play.run("wait 3");
 			Assert.Equal(1f, ambient.volume);
-			_.toast(GUI.TOAST_FIND_THE_EXIT, 1, TOUCH_EVENT.NONE, true);
+			GameUtils.toast(GUI.TOAST_FIND_THE_EXIT, 1, TOUCH_EVENT.NONE, true);
 			Assert.True(snd(SOUND.UI_TOAST_SHOW).isPlaying);
 		}
 	}
