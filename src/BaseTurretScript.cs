@@ -104,7 +104,7 @@ public class BaseTurretScript : BaseAnimation {
 		start = transform.Find("line_start").transform;
 		end = transform.Find("line_end").transform;
 		tracer = transform.Find("tracer_prefab").GetComponent<ParticleSystem>();
-		tracer.transform.position = new Vector3(start.position.x, start.position.y, start.position.z);
+		tracer.transform.position = start.position;
 		tracer.transform.LookAt(end);
 		tracer.enableEmission = false;
 		lineRenderer = transform.Find("line_renderer_prefab").GetComponent<LineRenderer> ();
@@ -242,7 +242,7 @@ public class BaseTurretScript : BaseAnimation {
 
 		// Visible means the first thing hit toward the player is the player. With no hit,
 		// playerVisible keeps its last value.
-		if (Physics.Raycast(start.position, (player.gameObject.transform.position - start.position).normalized, out info)) { 
+		if (Physics.Raycast(start.position, (player.position - start.position).normalized, out info)) { 
 			GetComponent<Config>().playerVisible = info.collider.gameObject == player.gameObject;
 		}
 
@@ -349,7 +349,7 @@ public class BaseTurretScript : BaseAnimation {
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x, angle, transform.eulerAngles.z);
 
 			// update tracer position to turret
-			tracer.transform.position = new Vector3(start.position.x, start.position.y, start.position.z);			
+			tracer.transform.position = start.position;			
 		}
 	}
 

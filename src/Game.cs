@@ -90,7 +90,7 @@ public class Game : MonoBehaviour
 
     public static ALERT alertType;
 
-    public static GUI currentTexture;
+    public static GUI currentToast;
     public static TOUCH_EVENT currentTouchEvent;
     public static TOUCH_EVENT toastTouchEvent;
     public static TIME timeState;
@@ -863,7 +863,7 @@ public class Game : MonoBehaviour
 
         displayToast = true;
         displayToastInit = true;
-        currentTexture = guiTexture;
+        currentToast = guiTexture;
         toastTime = toastTimeParam;
         toastTouchEvent = touchEventType;
 
@@ -873,7 +873,7 @@ public class Game : MonoBehaviour
 
     private void setToastTexture()
     {
-        switch (currentTexture)
+        switch (currentToast)
         {
             case GUI.TOAST_TUTORIAL_WELCOME: toastCurrentTexture = toastTutorialWelcome; break;
             case GUI.TOAST_TUTORIAL_COMPLETED: toastCurrentTexture = toastTutorialCompleted; break;

@@ -91,7 +91,7 @@ public class GameUtils
 		return x;
 	}
 
-	public static void reset(ref bool val)
+	public static void toggle(ref bool val)
 	{
 		val = !val;
 	}
@@ -587,8 +587,7 @@ public class GameUtils
 
 	public static void showAlertIcon(bool flag)
 	{
-		UnityEngine.UI.Image icon = Map.get(GUI.ICON_ALERT).GetComponent<UnityEngine.UI.Image>();
-		icon.enabled = flag;
+		Map.get(GUI.ICON_ALERT).GetComponent<UnityEngine.UI.Image>().enabled = flag;
 	}
 
 	public static void icon(GUI icon, bool visible)
@@ -703,8 +702,7 @@ public class GameUtils
 
 	public static void applyAnimationSpeed(float speed, ENTITY entity)
 	{
-		GameObject model = Map.get(entity);
-		applyAnimationSpeed(speed, model);
+		applyAnimationSpeed(speed, Map.get(entity));
 	}
 
 	public static void applyAnimationSpeed(float speed, GameObject entity)

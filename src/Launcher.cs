@@ -11,7 +11,7 @@ public class Launcher : MonoBehaviour {
         Game.deviceWidth = Screen.width;
         Game.deviceHeight = Screen.height;
 
-        Screen.SetResolution(1136, 640, true);
+        Screen.SetResolution(GameUtils.targetWidth, GameUtils.targetHeight, true);
     }
 
 	void OnGUI() {

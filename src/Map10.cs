@@ -54,10 +54,10 @@ public class Map10 : MonoBehaviour {
 		// stop or start.
 		if (toggleTumbler && Map.get(platforms[0]).GetComponent<PlatformScriptMap10> ().clockState == PlatformScriptMap10.CLOCK_STATE.ROTATING) {
 			for (int i = 0; i < platforms.Length; i++) {
-				// direction is reset before changeDirection reads it to pick the clips.
-				GameUtils.reset (ref Map.get(platforms[i]).GetComponent<PlatformScriptMap10> ().direction);
+				// direction is toggled before changeDirection reads it to pick the clips.
+				GameUtils.toggle (ref Map.get(platforms[i]).GetComponent<PlatformScriptMap10> ().direction);
 				Map.get(platforms[i]).GetComponent<PlatformScriptMap10> ().changeDirection ();
-				GameUtils.reset (ref Map.get(platforms[i]).GetComponentInChildren<TriggerParentAndRotateMap10> ().direction);
+				GameUtils.toggle (ref Map.get(platforms[i]).GetComponentInChildren<TriggerParentAndRotateMap10> ().direction);
 			}
 				
 			toggleTumbler = false;

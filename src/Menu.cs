@@ -123,7 +123,7 @@ public class Menu : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        Screen.SetResolution(1136, 640, true);
+        Screen.SetResolution(GameUtils.targetWidth, GameUtils.targetHeight, true);
         Time.timeScale = 1;
 
         //// Dialog positions ////

@@ -71,7 +71,7 @@ public class Script26849992 : BaseAnimation
 		end = transform.Find("z_end").transform;
 		
 		tracer = transform.Find("tracer").GetComponent<ParticleSystem>();
-		tracer.transform.position = new Vector3(start.position.x, start.position.y, start.position.z);
+		tracer.transform.position = start.position;
 		tracer.enableEmission = false;
 
 		
@@ -251,7 +251,7 @@ public class Script26849992 : BaseAnimation
 			
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x, rotation, transform.eulerAngles.z);
 			
-			tracer.transform.position = new Vector3(start.position.x, start.position.y, start.position.z);
+			tracer.transform.position = start.position;
 		}
 	}
 
