@@ -31,7 +31,7 @@ public class Menu : MonoBehaviour
     private AudioSource clickSound;
     private AudioSource dismissSound;
     private AudioSource dialogSound;
-    private AudioSource mapSelected;
+    private AudioSource mapSelectedSound;
     private AudioSource okSound;
     private AudioSource cancelSound;
     private GUISkin theme;
@@ -144,7 +144,7 @@ public class Menu : MonoBehaviour
         clickSound = GameObject.Find("click").GetComponent<AudioSource>();
         dismissSound = GameObject.Find("dismiss").GetComponent<AudioSource>();
         dialogSound = GameObject.Find("dialog").GetComponent<AudioSource>();
-        mapSelected = GameObject.Find("map_selected").GetComponent<AudioSource>();
+        mapSelectedSound = GameObject.Find("map_selected").GetComponent<AudioSource>();
         okSound = GameObject.Find("ok").GetComponent<AudioSource>();
         cancelSound = GameObject.Find("cancel").GetComponent<AudioSource>();
         
@@ -246,9 +246,9 @@ public class Menu : MonoBehaviour
                         onStart();
                     }
 
-                    Color lala = Color.white;
-                    UnityEngine.GUI.contentColor = lala;
-                    UnityEngine.GUI.backgroundColor = lala;
+                    Color buttonColor = Color.white;
+                    UnityEngine.GUI.contentColor = buttonColor;
+                    UnityEngine.GUI.backgroundColor = buttonColor;
 
                     if (UnityEngine.GUI.Button(quitRect, String.Empty) == true)
                     {
@@ -301,7 +301,7 @@ public class Menu : MonoBehaviour
                         }
                         else
                         {
-                            mapSelected.Play();
+                            mapSelectedSound.Play();
                         }
                         fixFlag = true;
                     }
@@ -316,8 +316,7 @@ public class Menu : MonoBehaviour
                     c.a = 1f - Mathf.Abs(t);
                     UnityEngine.GUI.color = c;
                     UnityEngine.GUI.DrawTexture(new Rect(x, mapRect.y, mapRect.width, mapRect.height), mapTex[selectedMap]);
-                    Rect rect2 = new Rect(x, mapRect.y, mapRect.width, mapRect.height);
-                    drawOverlay(rect2, levelStatuses[selectedMap]);
+                    drawOverlay(new Rect(x, mapRect.y, mapRect.width, mapRect.height), levelStatuses[selectedMap]);
                 }
 
                 c.a = -t;
@@ -326,8 +325,7 @@ public class Menu : MonoBehaviour
                 if (UnityEngine.GUI.color.a > 0 && selectedMap - 1 >= 0 && selectedMap - 1 < mapTex.Length)
                 {
                     UnityEngine.GUI.DrawTexture(new Rect(x - mapRect.width, mapRect.y, mapRect.width, mapRect.height), mapTex[selectedMap - 1]);
-                    Rect rect3 = new Rect(x - mapRect.width, mapRect.y, mapRect.width, mapRect.height);
-                    drawOverlay(rect3, levelStatuses[selectedMap - 1]);
+                    drawOverlay(new Rect(x - mapRect.width, mapRect.y, mapRect.width, mapRect.height), levelStatuses[selectedMap - 1]);
                 }
 
                 c.a = t;
@@ -336,8 +334,7 @@ public class Menu : MonoBehaviour
                 if (UnityEngine.GUI.color.a > 0 && selectedMap + 1 < mapTex.Length && selectedMap + 1 >= 0)
                 {
                     UnityEngine.GUI.DrawTexture(new Rect(x + mapRect.width, mapRect.y, mapRect.width, mapRect.height), mapTex[selectedMap + 1]);
-                    Rect rect4 = new Rect(x + mapRect.width, mapRect.y, mapRect.width, mapRect.height);
-                    drawOverlay(rect4, levelStatuses[selectedMap + 1]);
+                    drawOverlay(new Rect(x + mapRect.width, mapRect.y, mapRect.width, mapRect.height), levelStatuses[selectedMap + 1]);
                 }
 
                 c.a = 1f;
@@ -539,7 +536,7 @@ public class Menu : MonoBehaviour
         barBottomTex = (Texture2D)Resources.Load("textures/gui/common/bar_bottom", typeof(Texture2D));
         playTex = (Texture2D)Resources.Load("textures/gui/common/play", typeof(Texture2D));
         backTex = (Texture2D)Resources.Load("textures/gui/common/back", typeof(Texture2D));
-        mapTex = new Texture2D[12];
+        mapTex = new Texture2D[Game.numMaps];
         int i;
         for (i = 0; i < mapTex.Length; i++)
         {
@@ -591,13 +588,13 @@ public class Menu : MonoBehaviour
             {
                 flag = true;
             }
-            else if (dotStatusArray[i] == -1)
+            else if (dotStatusArray[i] == (int)MAP_STATUS.LOCKED)
             {
                 UnityEngine.GUI.enabled = false;
             }
             UnityEngine.GUI.Toggle(new Rect(centerPos.x - dotStatusArray.Length * 13f * factor * 0.5f + i * 13f * factor, centerPos.y - 13f * factor * 0.5f, 13f * factor, 13f * factor), flag, GUIContent.none, style);
 
-            if (dotStatusArray[i] == -1)
+            if (dotStatusArray[i] == (int)MAP_STATUS.LOCKED)
             {
                 UnityEngine.GUI.enabled = true;
             }
@@ -990,7 +987,7 @@ public class Menu : MonoBehaviour
 
     private int getUnfinishedMap()
     {
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Game.numMaps; i++)
         {
             if (levelStatuses[i] == MAP_STATUS.UNLOCKED.GetHashCode())
             {
