@@ -102,8 +102,8 @@ public class Map12 : MonoBehaviour {
 		platform2Sound.PlayDelayed(2.0f); // offset sound for effect
 		
 		// Start platforms
-		@GameUtils.animate(ENTITY.PLATFORM_1, "move12");
-		@GameUtils.animate(ENTITY.PLATFORM_2, "move12");
+		GameUtils.animate(ENTITY.PLATFORM_1, "move12");
+		GameUtils.animate(ENTITY.PLATFORM_2, "move12");
 	}
 	
 	void Update () {
@@ -148,19 +148,19 @@ public class Map12 : MonoBehaviour {
 		if(fired) {
 			// wait to be triggered
 			if(!tumblerSwitchingFlag) {
-				tumblerSwitchingFlag = @GameUtils.timerDone(tumblerSwitchingHold, ref time);
+				tumblerSwitchingFlag = GameUtils.timerDone(tumblerSwitchingHold, ref time);
 				return;
 			}
 			
 			// wait again for miliseconds 
 			if(!barriersSwitchingFlag) {
-				barriersSwitchingFlag = @GameUtils.timerDone(barriersSwitchingHold, ref time);
+				barriersSwitchingFlag = GameUtils.timerDone(barriersSwitchingHold, ref time);
 				return;
 			}
 			
 			// sound
 			if(!barriersSoundFlag) {
-				@GameUtils.play(SOUND.MAP12_BARRIER);
+				GameUtils.play(SOUND.MAP12_BARRIER);
 				barriersSoundFlag = true;
 			}
 			
@@ -177,7 +177,7 @@ public class Map12 : MonoBehaviour {
 			
 			// wait again for miliseconds 
 			if(!barrierStatesFlag) {
-				barrierStatesFlag = @GameUtils.timerDone(stateToggleHold, ref time);
+				barrierStatesFlag = GameUtils.timerDone(stateToggleHold, ref time);
 				return;
 			}
 
@@ -240,7 +240,7 @@ public class Map12 : MonoBehaviour {
 		// Renaming an enum member needs a clip of the matching name.
 		var animationName = platformState.ToString().ToLower();
 
-		@GameUtils.animate(platform, animationName);
+		GameUtils.animate(platform, animationName);
 	}
 	
 	// Switch to correct animation based on the barrier state and current state

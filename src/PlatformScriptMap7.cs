@@ -62,10 +62,10 @@ public class PlatformScriptMap7 : MonoBehaviour {
 		// Sounds are fetched on the first Update rather than in Start, so the sound lookup is
 		// ready before the platform needs it.
 		if (!initialized) {
-			platformStartingSound = @GameUtils.snd(SOUND.PLATFORM_STARTING);
-			platformMovingSound = @GameUtils.snd(SOUND.PLATFORM_MOVING);
-			platformStoppingSound = @GameUtils.snd(SOUND.PLATFORM_STOPPING);
-			platformPausedSound = @GameUtils.snd(SOUND.PLATFORM_PAUSED);
+			platformStartingSound = GameUtils.snd(SOUND.PLATFORM_STARTING);
+			platformMovingSound = GameUtils.snd(SOUND.PLATFORM_MOVING);
+			platformStoppingSound = GameUtils.snd(SOUND.PLATFORM_STOPPING);
+			platformPausedSound = GameUtils.snd(SOUND.PLATFORM_PAUSED);
 
 			initialized = true;
 		}
@@ -168,13 +168,13 @@ public class PlatformScriptMap7 : MonoBehaviour {
 				changeState(PLATFORM_STATE.PAUSED);
 			} 
 
-			if (checkCollision(@GameUtils.getCurrentClipName(GetComponent<Animation>()))) {
+			if (checkCollision(GameUtils.getCurrentClipName(GetComponent<Animation>()))) {
 				changeState(PLATFORM_STATE.COLLISION);
 			}	
 		}
 
 		// finishMoveFix only clears itself after stopTime; nothing shown reads it.
-		if (finishMoveFix && @GameUtils.timerDone(stopTime, ref timerMoveFix)) {
+		if (finishMoveFix && GameUtils.timerDone(stopTime, ref timerMoveFix)) {
 			finishMoveFix = false;
 		}
 	}
@@ -264,7 +264,7 @@ public class PlatformScriptMap7 : MonoBehaviour {
 
 			moveEntered = false;
 
-			animOnResume = @GameUtils.getCurrentClipName(GetComponent<Animation>());
+			animOnResume = GameUtils.getCurrentClipName(GetComponent<Animation>());
 
 			clip = GetComponent<Animation>()[animOnResume];
 			// stopFactor must not be zero; with 2 a clip at speed 1 drops to 0.5 before fading.
@@ -279,7 +279,7 @@ public class PlatformScriptMap7 : MonoBehaviour {
 			pausePlatformEntered = true;
 		}
 
-		if (@GameUtils.fadeOutAnimation(clip, pauseTime)) {
+		if (GameUtils.fadeOutAnimation(clip, pauseTime)) {
 			pausePlatformEntered = false;
 			
 			return true;
@@ -292,7 +292,7 @@ public class PlatformScriptMap7 : MonoBehaviour {
 	/// Waits only count while the player is on the platform, and they share one timer.
 	/// </summary>
 	private bool waitTimeElapsed(float waitTime) {
-		if (triggerScript.playerOnPlatform && @GameUtils.timerDone(waitTime, ref timer)) {
+		if (triggerScript.playerOnPlatform && GameUtils.timerDone(waitTime, ref timer)) {
 			return true;
 		}
 

@@ -19,7 +19,7 @@ public class PlayAmbientSoundIntro : MonoBehaviour {
 			music = Map.get (SOUND.MAP1_AMB_INTRO).GetComponent<AudioSource> ();
 		// Runs every frame after the trigger until fadeOutSound sets fadeOut through the ref.
 		if (fired && !fadeOut)
-			GameUtils.fadeOutSound (music, 0.5f, ref fadeOut);
+			GameUtils.fadeOutSound (music, GameUtils.soundDelta, ref fadeOut);
 
 	}
 }

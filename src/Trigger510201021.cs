@@ -13,9 +13,9 @@ public class Trigger510201021 : BaseTrigger {
 		
 		base.onEnter(collider);
 		
-		@GameUtils.snd(SOUND.MAP11_AMBIENT).loop 	=  true;
-		@GameUtils.snd(SOUND.MAP11_AMBIENT).volume	= 0;
-		@GameUtils.snd(SOUND.MAP11_AMBIENT).Play();
+		GameUtils.snd(SOUND.MAP11_AMBIENT).loop 	=  true;
+		GameUtils.snd(SOUND.MAP11_AMBIENT).volume	= 0;
+		GameUtils.snd(SOUND.MAP11_AMBIENT).Play();
 		
 		// Set only after Play, so update never fades a sound that has not started.
 		this.entered	= true;
@@ -28,7 +28,7 @@ public class Trigger510201021 : BaseTrigger {
 		// fadeSoundEx returns true once the volume reaches 1; after that, fadedIn stops further
 		// fade calls for good.
 		if( !fadedIn && entered)
-			fadedIn	= @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP11_AMBIENT), FADING.IN, 3.0f);
+			fadedIn	= GameUtils.fadeSoundEx(GameUtils.snd(SOUND.MAP11_AMBIENT), FADING.IN, 3.0f);
 	}
 	
 }

@@ -8,6 +8,6 @@ public class Trigger510201024 : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other) {
 		Player.damage = Player.maxDamage;
-		@GameUtils.play(SOUND.ELECTRIC_SHOCK);
+		GameUtils.play(SOUND.ELECTRIC_SHOCK);
 	}
 }

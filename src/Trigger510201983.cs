@@ -10,10 +10,10 @@ public class Trigger510201983 : BaseTrigger {
 		
 		base.onEnter(collider);
 		
-		@GameUtils.play(SOUND.MAP12_AMBIENT_ROOM_START);
+		GameUtils.play(SOUND.MAP12_AMBIENT_ROOM_START);
 		
 		// Start loop
-		@GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP).loop	= true;
-		@GameUtils.playDelayed(SOUND.MAP12_AMBIENT_ROOM_LOOP, @GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_START).clip.length);
+		GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP).loop	= true;
+		GameUtils.playDelayed(SOUND.MAP12_AMBIENT_ROOM_LOOP, GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_START).clip.length);
 	}
 }

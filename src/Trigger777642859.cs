@@ -54,12 +54,12 @@ public class Trigger777642859 : BaseTrigger
 	{
 		// Checking if we must fade in or fade out the music
 		if (enteredFlag && !fadeIn) {
-			GameUtils.fadeInSound(music, 0.5f, ref fadeIn);
+			GameUtils.fadeInSound(music, GameUtils.soundDelta, ref fadeIn);
 		}
 		
 		// After an exit, the music fades out until the fade reports done.
 		if (exited && !fadeOut) {
-			GameUtils.fadeOutSound(music, 0.5f, ref fadeOut);
+			GameUtils.fadeOutSound(music, GameUtils.soundDelta, ref fadeOut);
 		}
 	}
 

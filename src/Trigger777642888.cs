@@ -22,7 +22,7 @@ public class Trigger777642888 : MonoBehaviour
     private float speed;
 
     private AudioSource music_huge_room;
-    private AudioSource music_big_room;
+    private AudioSource music_outro;
     private AudioSource ds_door_sound;
 
     private GameObject colliderMesh;
@@ -60,11 +60,11 @@ public class Trigger777642888 : MonoBehaviour
                 music_huge_room = Map.get(SOUND.MAP1_AMB_HUGE_ROOM_LOOP).GetComponent<AudioSource>();
             }
             
-            if (music_big_room == null) {
-                music_big_room = Map.get(SOUND.MAP1_AMB_OUTRO).GetComponent<AudioSource>();
-                music_big_room.volume = 0;
-                music_big_room.loop = true;
-                music_big_room.Play();
+            if (music_outro == null) {
+                music_outro = Map.get(SOUND.MAP1_AMB_OUTRO).GetComponent<AudioSource>();
+                music_outro.volume = 0;
+                music_outro.loop = true;
+                music_outro.Play();
             }
 
             if (ds_door_sound == null) {
@@ -79,11 +79,11 @@ public class Trigger777642888 : MonoBehaviour
 
             // Checking if we must fade out the music
             if (fired && !fadeOut) {
-                GameUtils.fadeOutSound(music_huge_room, 0.5f, ref fadeOut);
+                GameUtils.fadeOutSound(music_huge_room, GameUtils.soundDelta, ref fadeOut);
             }
 
             if (fired && !fadeIn) {
-                GameUtils.fadeInSound(music_big_room, 0.5f, ref fadeIn);
+                GameUtils.fadeInSound(music_outro, GameUtils.soundDelta, ref fadeIn);
             }
 
             if (Game.timeState == Game.TIME.RUNNING || Game.timeState == Game.TIME.RESUMING) {

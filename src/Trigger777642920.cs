@@ -36,7 +36,7 @@ public class Trigger777642920 : BaseTrigger {
 
 		if (fired && !fadeOut) {
 			// fadeOutSound sets fadeOut through ref when it is done, which ends these calls.
-			GameUtils.fadeOutSound (music, 0.5f, ref fadeOut);
+			GameUtils.fadeOutSound (music, GameUtils.soundDelta, ref fadeOut);
 		}
 
 

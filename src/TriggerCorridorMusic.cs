@@ -16,10 +16,10 @@ public class TriggerCorridorMusic : MonoBehaviour {
 		this.entered					= true;
 		this.exited						= false;
 		
-		@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).loop 	= true;
-		@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).volume= 0.0f;
+		GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).loop 	= true;
+		GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).volume= 0.0f;
 		// The corridor sound restarts from volume 0 on every entry.
-		@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Play();
+		GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Play();
 	}
 	void OnTriggerExit(Collider other) {
 		
@@ -34,23 +34,23 @@ public class TriggerCorridorMusic : MonoBehaviour {
 		
 		if(entered) {
 			
-			bool a = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.OUT, fadingTime);
-			bool b = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.IN,  fadingTime);
+			bool fadedOut = GameUtils.fadeSoundEx(GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.OUT, fadingTime);
+			bool fadedIn = GameUtils.fadeSoundEx(GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.IN,  fadingTime);
 				
 			// The crossfade stops only when both fades report that they are finished.
-			if(a && b) {
+			if(fadedOut && fadedIn) {
 				// Fade out has finished
 				entered	= false;
 			}
 			
 		} else if(exited) {
 			
-			bool a = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.OUT, fadingTime);
-			bool b = @GameUtils.fadeSoundEx(@GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.IN,  fadingTime);
+			bool fadedOut = GameUtils.fadeSoundEx(GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS), FADING.OUT, fadingTime);
+			bool fadedIn = GameUtils.fadeSoundEx(GameUtils.snd(SOUND.MAP12_AMBIENT_ROOM_LOOP), FADING.IN,  fadingTime);
 				
-			if(a && b) {
+			if(fadedOut && fadedIn) {
 				// Fade out has finished
-				@GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Stop();
+				GameUtils.snd(SOUND.MAP12_AMBIENT_CORRIDORS).Stop();
 				exited	= false;
 			}
 		}

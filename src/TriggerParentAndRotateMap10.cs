@@ -64,7 +64,7 @@ public class TriggerParentAndRotateMap10 : MonoBehaviour {
 				rotationSpeed *= -1;
 			}
 
-			player.transform.RotateAround (parentTo.transform.position, new Vector3 (0, 1, 0), rotationSpeed);
+			player.transform.RotateAround (parentTo.transform.position, Vector3.up, rotationSpeed);
 			
 		}
 	}

@@ -126,7 +126,7 @@ public class TurretScriptMap7 : BaseAnimation {
 		}
 
 		// Once firing, the turret keeps firing for 5 seconds even if the player leaves the beam.
-		if (state == STATE.FIRING && !@GameUtils.timerDone(5, ref firingTime)) {
+		if (state == STATE.FIRING && !GameUtils.timerDone(5, ref firingTime)) {
 			firing();
 			return;
 		}
@@ -235,7 +235,7 @@ public class TurretScriptMap7 : BaseAnimation {
 		if (searchingRunning) {
 			// The next sweep starts only after the last clip ended and pauseTime passed; the two
 			// clip names alternate.
-			if (!GetComponent<Animation>().isPlaying && @GameUtils.timerDone(pauseTime, ref idleTime)) {
+			if (!GetComponent<Animation>().isPlaying && GameUtils.timerDone(pauseTime, ref idleTime)) {
 				GetComponent<Animation>().Play(currentAnimation);
 				sndMoving.Play();
 				animationFlag = !animationFlag;

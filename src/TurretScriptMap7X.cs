@@ -25,7 +25,7 @@ public class TurretScriptMap7X : BaseTurretScript {
 		}
 
 		if (searchingRunning) {
-			if (!GetComponent<Animation>().isPlaying && @GameUtils.timerDone(pauseTime, ref idleTime)) {
+			if (!GetComponent<Animation>().isPlaying && GameUtils.timerDone(pauseTime, ref idleTime)) {
 				GetComponent<Animation>().Play(currentAnimation);
 				sndMoving.Play();
 				animationFlag = !animationFlag;
