@@ -19,7 +19,7 @@ public class LastVent : BaseAnimation
 		ventCollider = GameObject.Find("vent_collider");
 		// Both positions are captured once, so any other move of the collider is overwritten on
 		// the next loop.
-		originalPosition = new Vector3(ventCollider.transform.position.x, ventCollider.transform.position.y, ventCollider.transform.position.z);
+		originalPosition = ventCollider.transform.position;
 		targetPosition = new Vector3(ventCollider.transform.position.x, ventCollider.transform.position.y + 100, 
 		                             ventCollider.transform.position.z);
 	}

@@ -19,8 +19,7 @@ public class LightningGenerator : MonoBehaviour
 				var obj = Instantiate(LightningPrefab.gameObject, transform.position, Quaternion.identity) as GameObject;
 				if (EndPoint != null)
 				{
-					var lfx = obj.GetComponent<LightningFX>();
-					lfx.EndPoint = EndPoint.transform;
+					obj.GetComponent<LightningFX>().EndPoint = EndPoint.transform;
 				}
 			}
 		}

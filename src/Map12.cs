@@ -205,7 +205,7 @@ public class Map12 : MonoBehaviour {
 		
 		for(int i = 0; i < barrierStates.Count; i++) {
 
-			barriers[i].GetComponent<Animation>().Play((int)barrierStates[i] == 0 ? "moving_down" : "moving_up");
+			barriers[i].GetComponent<Animation>().Play(barrierStates[i] == BARRIER_STATE.UP ? "moving_down" : "moving_up");
 		}
 		return true;
 	}
@@ -228,8 +228,8 @@ public class Map12 : MonoBehaviour {
 	private void updateBarrierStates() {
 		
 		for(int i = 0; i < barrierStates.Count; i++) {
-			// Swaps the values 0 and 1. Any other value becomes 0.
-			barrierStates[i] = barrierStates[i] == 0 ? (BARRIER_STATE)1 : 0;
+			// Swaps UP and DOWN.
+			barrierStates[i] = barrierStates[i] == BARRIER_STATE.UP ? BARRIER_STATE.DOWN : BARRIER_STATE.UP;
 		}
 	}
 	

@@ -173,7 +173,7 @@ public class PlatformScriptMap7 : MonoBehaviour {
 			}	
 		}
 
-		// finishMoveFix only clears itself after stopTime; nothing shown reads it.
+		// finishMoveFix only clears itself after stopTime; nothing else reads it.
 		if (finishMoveFix && GameUtils.timerDone(stopTime, ref timerMoveFix)) {
 			finishMoveFix = false;
 		}
@@ -309,9 +309,7 @@ public class PlatformScriptMap7 : MonoBehaviour {
 	/// clip.
 	/// </summary>
 	private float getReverseAnimationTime(string currentAnimation) {
-		float curTime = GetComponent<Animation>()[currentAnimation].time;
-
-		return 10f - curTime;
+		return 10f - GetComponent<Animation>()[currentAnimation].time;
 	}
 
 	/// <summary>

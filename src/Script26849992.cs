@@ -236,9 +236,7 @@ public class Script26849992 : BaseAnimation
 		}
 		
 		if (firingRunning) {
-			Vector3 targetPosition = new Vector3(player.position.x, transform.position.y, player.position.z);
-
-			transform.LookAt(targetPosition);
+			transform.LookAt(new Vector3(player.position.x, transform.position.y, player.position.z));
 			
 			float rotation = transform.eulerAngles.y + manualFix;
 			// Example: a yaw of 300 plus 145 gives 445, which is 85 modulo 360. That is above 70,

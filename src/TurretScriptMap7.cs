@@ -82,7 +82,7 @@ public class TurretScriptMap7 : BaseAnimation {
 		end = transform.Find ("line_end").transform;
 
 		tracer = transform.Find ("tracer_prefab").GetComponent<ParticleSystem> ();
-		tracer.transform.position = new Vector3 (start.position.x, start.position.y, start.position.z);
+		tracer.transform.position = start.position;
 		tracer.transform.LookAt (end);
 		tracer.enableEmission = false;
 
@@ -270,8 +270,7 @@ public class TurretScriptMap7 : BaseAnimation {
 		}
 
 		if (firingRunning) {
-			Vector3 targetPos = new Vector3(player.position.x, transform.position.y, player.position.z);
-			transform.LookAt(targetPos);
+			transform.LookAt(new Vector3(player.position.x, transform.position.y, player.position.z));
 
 			float newRotation = transform.eulerAngles.y;
 
@@ -295,7 +294,7 @@ public class TurretScriptMap7 : BaseAnimation {
 			
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x, newRotation, transform.eulerAngles.z);
 
-			tracer.transform.position = new Vector3 (start.position.x, start.position.y, start.position.z);
+			tracer.transform.position = start.position;
 		}
 	}
 
