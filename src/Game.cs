@@ -623,7 +623,7 @@ public class Game : MonoBehaviour
                 }
 
                 if (Config.currentMapID > 3)
-                    versionQueryResult = GameUtils.getVersion("game");
+                    versionQueryResult = _.getVersion("game");
                 else
                     versionQueryResult = true;
             }
@@ -711,26 +711,26 @@ public class Game : MonoBehaviour
 
         if (launchPurchaseFlow && !showPopupWindow)
         {
-            GameUtils.purchaseResult = PURCHASE_RESULT.PENDING;
-            GameUtils.onBuy();
+            _.purchaseResult = PURCHASE_RESULT.PENDING;
+            _.onBuy();
             launchPurchaseFlow = false;
         }
 
-        if (GameUtils.purchaseResult == PURCHASE_RESULT.OK)
+        if (_.purchaseResult == PURCHASE_RESULT.OK)
         {
             var list = new List<KeyValuePair<int, MAP_STATUS>>();
             for (int i = 3; i < 12; ++i)
                 list.Add(new KeyValuePair<int, MAP_STATUS>(i, MAP_STATUS.UNLOCKED));
 
-            GameUtils.updateMapStatusArray(list);
+            _.updateMapStatusArray(list);
             touchEventsToFreeze.Clear();
-            GameUtils.purchaseResult = PURCHASE_RESULT.FINISHED;
+            _.purchaseResult = PURCHASE_RESULT.FINISHED;
         }
 
-        if (GameUtils.purchaseResult == PURCHASE_RESULT.FAILURE)
+        if (_.purchaseResult == PURCHASE_RESULT.FAILURE)
         {
             showDialog(GUI.DIALOG_IAB_ERROR);
-            GameUtils.purchaseResult = PURCHASE_RESULT.FINISHED;
+            _.purchaseResult = PURCHASE_RESULT.FINISHED;
         }
 
         if (displayToast || hideToast)
@@ -1038,8 +1038,8 @@ public class Game : MonoBehaviour
 
     public void onPurchaseFinished(string result)
     {
-        if (result == "true") GameUtils.purchaseResult = PURCHASE_RESULT.OK;
-        else if (result == "false") GameUtils.purchaseResult = PURCHASE_RESULT.FAILURE;
+        if (result == "true") _.purchaseResult = PURCHASE_RESULT.OK;
+        else if (result == "false") _.purchaseResult = PURCHASE_RESULT.FAILURE;
     }
 
     public void versionQueryCallback(string result)
